@@ -1,0 +1,64 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MainMenuListener : MonoBehaviour {
+
+    /// <summary>
+    /// One entry per level, matched by index to UserPrefs.LevelsStars.
+    /// </summary>
+    public Image[] BrightStarsForAllLevels; 
+
+    /// <summary>
+    /// All three star values are 1, so any count from 1 to 3 fills the bar to full.
+    /// </summary>
+    float OneStarValue = 1;
+
+    float TwoStarValue = 1;
+
+    float ThreeStarValue = 1; 
+
+    void Awake()
+    {
+        ApplyStarValues();    
+    }
+
+    void ApplyStarValues()
+    {
+        if (BrightStarsForAllLevels != null)
+        {
+            for (int i = 0; i < BrightStarsForAllLevels.Length; i++)
+            {
+                // A count outside 0 to 3 leaves the bar's fill as set in the scene.
+                if (UserPrefs.LevelsStars[i] == 0)
+                {
+                    BrightStarsForAllLevels[i].fillAmount = 0; 
+                }
+                else if (UserPrefs.LevelsStars[i] == 1)
+                {
+                    StartCoroutine(FillStarBars(OneStarValue, i));
+                }
+                else if (UserPrefs.LevelsStars[i] == 2){
+                    StartCoroutine(FillStarBars(TwoStarValue, i));
+                }
+                else if (UserPrefs.LevelsStars[i] == 3)
+                {
+                    StartCoroutine(FillStarBars(ThreeStarValue, i));
+                }
+            }
+        }
+
+    }
+
+    IEnumerator FillStarBars(float limit, int index)
+    {
+        while (BrightStarsForAllLevels[index].fillAmount <= limit)
+        {
+            // Each step closes a share of the remaining gap. From 0 with deltaTime 0.02, the fill
+            // goes to 0.04, then to about 0.078.
+            BrightStarsForAllLevels[index].fillAmount = Mathf.Lerp(BrightStarsForAllLevels[index].fillAmount, limit, Time.deltaTime * 2);
+            yield return new WaitForSeconds(0.01f);
+        }
+    }
+}
