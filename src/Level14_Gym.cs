@@ -13,7 +13,7 @@ public class Level14_Gym : MonoBehaviour {
 	public Animator   punchingBag;
 	public Transform  weights;
 
-	string[] animations={"\u0010Jogging","Pushup","WeightLift","Boxing"};
+	string[] animations={"Jogging","Pushup","WeightLift","Boxing"};
 	Animator anim;
 	int excerciseDone;
 	int excercise;

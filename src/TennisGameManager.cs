@@ -144,6 +144,7 @@ public class TennisGameManager : MonoBehaviour
     {
       isGameEnd = true;
       WinnerNext.text = "You Lose";
+      isPlayerWin = false;
       ReStartPanel.SetActive(true);
       StartPanel.SetActive(false);
       PlayUI.SetActive(false);

@@ -53,6 +53,8 @@ public class chocolate_box_handling : MonoBehaviour {
 		GameObject.FindWithTag ("Player").transform.localEulerAngles = pickup_chocolates.localEulerAngles;
 	}
 	public void handover_box(){
-	
+		GameObject.FindWithTag ("Player").transform.CopyTransform (handover_pos);
+		box.transform.CopyTransform (box_pos);
+		Invoke ("clear_dialogue", 2.5f);
 	}
 }

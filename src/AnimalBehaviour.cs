@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AnimalBehaviour : MonoBehaviour
+{
+    public bool isBully;
+
+    public void Talk()
+    {
+        GetComponent<Animator>().SetTrigger("Talk");
+    }
+}

@@ -1,0 +1,7 @@
+public class BBQTask : UseTask {
+
+	public void BBQ()
+	{
+		EndTask();
+	}
+}

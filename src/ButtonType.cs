@@ -1,0 +1,15 @@
+public enum ButtonType
+{
+    OpenButton,
+    UseButton,
+    PickupButton,
+    TalkButton,
+    HelpButton,
+    AttackButton,
+    duck,
+    throwBall,
+    pause,
+    walk,
+    run,
+    ok
+}

@@ -1,0 +1,7 @@
+public class CleanCarTask : UseTask {
+
+	public void CleanCar()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class CookingTask : UseTask {
+
+	public void UseCookingStove()
+	{
+		EndTask();
+	}
+}

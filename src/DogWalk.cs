@@ -1,0 +1,7 @@
+public class DogWalk : UseTask {
+
+	public void SetBehavior()
+	{
+		EndTask();
+	}
+}

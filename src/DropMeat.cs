@@ -1,0 +1,7 @@
+public class DropMeat : UseTask {
+
+	public void MeatDrop()
+	{
+		EndTask();
+	}
+}

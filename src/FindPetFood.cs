@@ -1,0 +1,7 @@
+public class FindPetFood : UseTask {
+
+	public void BBQ()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class FireTask : UseTask {
+
+	public void RemoveFire()
+	{
+		EndTask();
+	}
+}

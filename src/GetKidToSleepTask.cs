@@ -1,0 +1,7 @@
+public class GetKidToSleepTask : UseTask {
+
+	public void StartBehavior()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class GiveLunchToChildren : UseTask {
+
+	public void GiveLunch()
+	{
+		EndTask();
+	}
+}

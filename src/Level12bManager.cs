@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Level12bManager : NamedItemsTask
+{
+    public void OnAntennaHit(string name)
+    {
+        Count(name);
+    }
+}

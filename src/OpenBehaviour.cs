@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class OpenBehaviour : MonoBehaviour
+{
+    public void OpenDoor()
+    {
+        GetComponent<DoorOpener>().Open();
+    }
+}

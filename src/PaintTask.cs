@@ -1,0 +1,7 @@
+public class PaintTask : UseTask {
+
+	public void StartBehavior()
+	{
+		EndTask();
+	}
+}

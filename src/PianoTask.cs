@@ -1,0 +1,7 @@
+public class PianoTask : UseTask {
+
+	public void PlayPiano()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class PlaceBreakfastOnTable : UseTask {
+
+	public void PlaceBreakfast()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class PlayPiano : UseTask {
+
+	public void Play_Piano()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public enum Position
+{
+    left,
+    right,
+    up,
+    down
+}

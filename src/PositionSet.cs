@@ -1,0 +1,7 @@
+public enum PositionSet
+{
+    left,
+    right,
+    up,
+    down
+}

@@ -1,0 +1,7 @@
+public class PostTask : UseTask {
+
+	public void PastePoster()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ProtectFromWall : MonoBehaviour
+{
+    public bool enableYaxis = true;
+}

@@ -1,0 +1,7 @@
+public class PuzzleGameTask : UseTask {
+
+	public void StartChat()
+	{
+		EndTask();
+	}
+}

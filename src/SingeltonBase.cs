@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SingeltonBase<T> : SingletonForScripts<T> where T : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+public class SolarSystemTask : UseTask {
+
+	public void StartChat()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class StainTask : UseTask {
+
+	public void StartMachine()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class TvSwitch : UseTask {
+
+	public void SwitchOff()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TvTask : MonoBehaviour {
+
+	public GameObject screen;
+
+	public void SwitchOnOrOff()
+	{
+		screen.SetActive(!screen.activeSelf);
+	}
+}

@@ -1,0 +1,7 @@
+public class UseBottle : UseTask {
+
+	public void PlayUseBottleAnimation()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class WallBehavior : UseTask {
+
+	public void StartPainting()
+	{
+		EndTask();
+	}
+}

@@ -1,0 +1,7 @@
+public class WashTask : UseTask {
+
+	public void Wash()
+	{
+		EndTask();
+	}
+}

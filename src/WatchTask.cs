@@ -1,0 +1,7 @@
+public class WatchTask : UseTask {
+
+	public void Sit()
+	{
+		EndTask();
+	}
+}

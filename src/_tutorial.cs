@@ -1,0 +1,7 @@
+public enum _tutorial
+{
+    insects,
+    UseButton,
+    duckTutorial,
+    throwBallTutorial
+}
