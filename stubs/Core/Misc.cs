@@ -24,6 +24,7 @@ namespace UnityEngine
     {
         public TextAsset(string text) { this.text = text; }
         public string text { get; }
+        public override string ToString() => text;
     }
 
     // Load: a text file under the build output's Resources/ is a TextAsset; any other path a blank placeholder GameObject (not in the scene).
