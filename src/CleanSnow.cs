@@ -31,6 +31,7 @@ public class CleanSnow : MonoBehaviour
                 characterIK = FindObjectOfType<CharacterIK>();
             }
             characterIK.isActiveIK = false;
+            StartCleaning();
             Invoke("StartSnowParticle", 0.6f);
             Invoke("Clean", 0.6f);
             GameObject.FindWithTag("Player").GetComponent<PlayerController>().isBusy = true;

@@ -39,6 +39,7 @@ public class PopulationManager : MonoBehaviour
         if (populationObject.Length == 0)
             return;
 
+        List<PopulationObject> pool = new List<PopulationObject>(populationObject);
         for (int i = 0; i < populationCount; i++)
         {
             PopulationObject tmp;
@@ -51,12 +52,12 @@ public class PopulationManager : MonoBehaviour
             {
                 int x = UnityEngine.Random.Range(0, objectsCount.Count);
                 objectsCount[x]--;
+                tmp = pool[x];
                 if (objectsCount[x] <= 0)
                 {
                     objectsCount.RemoveAt(x);
+                    pool.RemoveAt(x);
                 }
-
-                tmp = populationObject[x];
             }
 
             Instantiate(tmp.NPC, spawner.GetSpawnPosition(), Quaternion.identity);

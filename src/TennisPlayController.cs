@@ -5,8 +5,8 @@ public class TennisPlayController : MonoBehaviour
     public float targetX;
     public Transform targetStartPosition;
     public bool startHitDetect;
-    public float speed = 6;
-    public float reach = 1.5f;
+    public float speed = 2.5f;
+    public float reach = 1;
     public float serveHeight = 1.5f;
     BallLauncher launcher;
 
