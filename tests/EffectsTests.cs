@@ -1,6 +1,9 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
+using static UnityEngine.EngineHost;
 
+// Job 42: effects.
 public class EffectsTests
 {
     [Fact]
@@ -10,8 +13,70 @@ public class EffectsTests
         {
             Rotate r = Scene.Add<Rotate>("Fan");
             r.speed = 90;
-            EngineHost.Run(1);
+            Run(1);
             Assert.Equal(90, r.transform.localEulerAngles.y, 1);
         }
+    }
+
+    [Fact]
+    public void CandleFlickersCookiesCycleTextureScrollsAndParticlesBurstAfterTheDelayThenEachInterval()
+    {
+        using var s = new Scene();
+        var candle = Scene.Add<Light>("Candle");
+        candle.gameObject.AddComponent<CandleLight>();
+        var cycle = Scene.Add<CycleCookiesTimer>("Lamp");
+        (cycle.cookies, cycle.interval) = (new[] { new Cubemap(), new Cubemap() }, 0.4f);
+        var lamp = cycle.gameObject.AddComponent<Light>();
+        var water = Scene.Add<TextureAnimation>("Water").gameObject.AddComponent<MeshRenderer>();
+        var fountain = Scene.Add<ParticleSystem>("Fountain");
+        var timer = fountain.gameObject.AddComponent<TriggerParticlesTimer>();
+        (timer.delay, timer.interval) = (1, 2);
+        var greens = Enumerable.Range(0, 60).Select(i =>
+        {
+            Frame();
+            if (i == 29) Assert.Equal(cycle.cookies[1], lamp.cookie);
+            if (i == 50) Assert.False(fountain.isPlaying);
+            return candle.color.g;
+        }).ToList();
+        Assert.True(greens.Min() >= 0.7f && greens.Max() <= 1 && candle.color.b == 0.35f);
+        Assert.InRange(greens.Distinct().Count(), 12, 21);
+        Assert.Equal(cycle.cookies[0], lamp.cookie);
+        T4.Near(new Vector2(0.78f, 1), water.material.mainTextureOffset);
+        Frame();
+        Assert.True(fountain.isPlaying);
+        fountain.Stop();
+        Run(1.9f);
+        Assert.False(fountain.isPlaying);
+        Run(0.2f);
+        Assert.True(fountain.isPlaying);
+    }
+
+    [Fact]
+    public void TouchesPlayEffectsTriggersHideTheArrowDressesChangeTheClothAndSoundOffSilences()
+    {
+        using var s = new Scene();
+        var sparks = Scene.Add<ParticleSystem>("Sparks");
+        var crackle = sparks.gameObject.AddComponent<AudioSource>();
+        sparks.gameObject.AddComponent<TriggerParticlesTouch>();
+        var bell = Scene.Add<TriggerSoundTouch>("Bell").gameObject.AddComponent<AudioSource>();
+        foreach (var c in new Component[] { sparks, bell, Scene.Add<TriggerSoundTouch>("Mute") }) c.SendMessage("OnMouseDown");
+        Assert.True(sparks.isPlaying && crackle.isPlaying && bell.isPlaying);
+        var gate = Scene.Add<deactive>("Gate");
+        gate.arrow = new GameObject("Arrow");
+        gate.SendMessage("OnTriggerEnter", Scene.Add<BoxCollider>("Ball"));
+        Assert.False(gate.arrow.activeSelf);
+
+        var cloth = new Material();
+        Texture Dress() { var d = Scene.Add<Dress>("Dress"); (d.texture, d.targetMaterial) = (new Texture2D(2, 2), cloth); d.SendMessage("OnMouseDown"); return d.texture; }
+        Assert.Equal(Dress(), cloth.mainTexture);
+        var done = Scene.Add<SelectedCloth>("Wardrobe").DoneButton = new GameObject("Done");
+        done.SetActive(false);
+        Assert.Equal(Dress(), cloth.mainTexture);
+        Assert.True(done.activeSelf);
+
+        AudioSource Music(bool sound) { UserPrefs.isSound = sound; var a = Scene.Add<soundcheck>("Music").gameObject.AddComponent<AudioSource>(); a.Play(); Frame(); return a; }
+        Assert.True(Music(true).isPlaying);
+        Assert.False(Music(false).isPlaying);
+        UserPrefs.isSound = true;
     }
 }

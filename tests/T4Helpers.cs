@@ -1,0 +1,21 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Helpers of the tests of jobs 33-44.
+static class T4
+{
+    // A field the editor would set.
+    public static void Set(object target, string field, object value) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+
+    public static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
+
+    // A UI object with a T, under parent when given.
+    public static T Ui<T>(string name, Component parent = null) where T : Component
+    {
+        var c = Scene.Ui(name).AddComponent<T>();
+        if (parent) c.transform.SetParent(parent.transform, false);
+        return c;
+    }
+}

@@ -1,0 +1,67 @@
+using UnityEngine;
+using Xunit;
+using static UnityEngine.EngineHost;
+
+// Job 34: NPCs that walk up, fetch, follow or drive.
+public class WalkerTests
+{
+    static T Npc<T>(string name, float x, float z = 0) where T : Component
+    {
+        var npc = Scene.Add<T>(name, new Vector3(x, 0, z));
+        npc.gameObject.AddComponent<Animator>();
+        npc.gameObject.AddComponent<NavMeshAgent>();
+        return npc;
+    }
+
+    [Fact]
+    public void KidsWalkUpToSpeakOthersFollowOrStopRightAndTheCatFetchesTheBallEndingTheTask()
+    {
+        using var s = new Scene();
+        Npc<BookFind>("Girl", 10).Target = s.Player.transform;
+        Run(3);
+        Assert.Equal("Can You find me History Book Father", s.Tutorial.DialogText.text);
+        Npc<BoyFire>("Boy", -10).Target = s.Player.transform;
+        Run(3);
+        Assert.Equal("There is fire in the kitchen", s.Tutorial.DialogText.text);
+
+        var friend = Npc<NPC_Follow_Level5>("Friend", 0, -20);
+        (friend.target, friend.follow) = (s.Player.transform, true);
+        var walker = Npc<MoveAtPath>("Walker", 0);
+        (walker.path, walker.speed, walker.enableMove) = (new[] { Scene.Add<Transform>("A", new Vector3(2, 0, 0)), Scene.Add<Transform>("B", new Vector3(2, 0, 2)) }, 2, true);
+        new GameObject("Level").AddComponent<Level18Manager>();
+        var bus = Scene.Add<BussMove>("Bus", new Vector3(50, 0, 0));
+        (bus.wheel, bus.kids, bus.BusMove) = (new[] { Scene.Add<WheelRotate>("Wheel") }, new[] { new GameObject("Kid") }, true);
+        Run(1);
+        Assert.InRange(friend.transform.position.z, -18.1f, -17.9f);
+        s.Press("Run");
+        Run(1);
+        Assert.InRange(friend.transform.position.z, -14.7f, -14.4f);
+        Assert.Equal("second", s.Objectives.ObjectiveText.text);
+        Assert.Equal(8, bus.transform.position.z, 1);
+        Assert.False(bus.kids[0].activeSelf || !bus.wheel[0].move);
+
+        var stopper = Npc<TriggerEnterScript>("Stopper", 0);
+        stopper.SendMessage("OnTriggerEnter", Scene.Add<BoxCollider>("Bench"));
+        Assert.True(stopper.GetComponent<NavMeshAgent>().enabled);
+        stopper.SendMessage("OnTriggerEnter", Scene.Add<BoxCollider>("ParkPointAndTrigger2"));
+        Assert.False(stopper.GetComponent<NavMeshAgent>().enabled);
+        var deer = Scene.Add<Rigidbody>("Deer");
+        var zone = Scene.Child(deer.gameObject, "Zone");
+        zone.AddComponent<PlayerDetection>();
+        zone.SendMessage("OnTriggerEnter", s.Player.GetComponent<CharacterController>());
+        Assert.True(deer.isKinematic);
+        zone.SendMessage("OnTriggerExit", s.Player.GetComponent<CharacterController>());
+        Assert.False(deer.isKinematic);
+
+        new GameObject("Garden").AddComponent<PlayTask>();
+        var ball = Scene.Add<Rigidbody>("Ball", new Vector3(0, 0, 6));
+        var cat = Npc<CatBallTask>("Cat", 8);
+        (ball.useGravity, cat.Target, cat.Player, cat.active) = (false, ball.transform, s.Player.transform, true);
+        cat.catMout = Scene.Child(cat.gameObject, "Mouth").transform;
+        Run(2.5f);
+        Assert.Equal(cat.catMout, ball.transform.parent);
+        Assert.False(s.Done);
+        Run(2);
+        Assert.True(s.Done);
+    }
+}
