@@ -1,0 +1,148 @@
+using UnityEngine;
+using Xunit;
+
+// Jobs 11 (place the gifts), 12 (hide mom's book), 13 (neighbour's boxes).
+public class HomeTasksTests
+{
+    static GameObject Go(string name, float x, float z, bool active = true)
+    {
+        var go = new GameObject(name);
+        go.transform.position = new Vector3(x, 0, z);
+        go.SetActive(active);
+        return go;
+    }
+
+    [Fact]
+    public void FiveGiftsDroppedOnTheirTargetsCompleteTheTaskThreeSecondsLater()
+    {
+        using (var s = new Scene())
+        {
+            var arrow = Scene.Add<DirectionalArrowController>("Arrow");
+            var m = Scene.Add<Level11bManager>("Level11b");
+            m.items = new GameObject[5];
+            m.targets = new GameObject[5];
+            for (int i = 0; i < 5; i++)
+            {
+                Scene.Child(m.items[i] = Go("Gift" + i, i, 0), "Glow").SetActive(false);
+                Scene.Child(m.targets[i] = Go("Target" + i, i, 5), "Mark").SetActive(false);
+            }
+            EngineHost.Run(9.05f);
+            Assert.Same(m.items[0].transform, arrow.target);
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject mark = m.targets[i].transform.GetChild(0).gameObject;
+                m.ItemPicked();
+                Assert.True(mark.activeSelf);
+                m.OnGiftDropped();
+                Assert.False(mark.activeSelf);
+                Assert.Equal(m.targets[i].transform.position, m.items[i].transform.position);
+                if (i < 4) Assert.True(m.items[i + 1].CompareTag("PickupItem") && m.items[i + 1].transform.GetChild(0).gameObject.activeSelf);
+            }
+            EngineHost.Run(2.9f);
+            Assert.False(s.Quest.isTaskEnded);
+            EngineHost.Run(0.2f);
+            Assert.True(s.Done);
+        }
+    }
+
+    static Level12aManager Mom()
+    {
+        var m = Scene.Add<Level12aManager>("Level12a");
+        m.Mom = new GameObject("Mom").AddComponent<Animator>();
+        m.book = new GameObject("Book");
+        m.bookInHand = Go("BookInHand", 0, 0, false);
+        EngineHost.Frame();
+        return m;
+    }
+
+    [Fact]
+    public void BookHiddenWhileMomSleepsThenAskingHerOutWinsTheTask()
+    {
+        using (var s = new Scene())
+        {
+            var m = Mom();
+            m.OnBookPicked();
+            m.bookHidden = true;
+            s.Use(m.Mom.gameObject);
+            Assert.Equal("Hey Mom, let's go out and play...", s.Tutorial.DialogText.text);
+            EngineHost.Run(2.05f);
+            Assert.Equal("Oh alright, Let's go... ", s.Tutorial.DialogText.text);
+            EngineHost.Run(2);
+            Assert.False(s.Tutorial.Dialog.activeSelf || s.Quest.isTaskEnded);
+            EngineHost.Run(2);
+            Assert.True(s.Done);
+        }
+    }
+
+    [Fact]
+    public void BookTakenWhileMomIsAwakeLosesTheTask()
+    {
+        using (var s = new Scene())
+        {
+            var m = Mom();
+            EngineHost.Run(11.5f); // she wakes 8 to 11 s in and sleeps again 8 to 11 s later
+            m.OnBookPicked();
+            Assert.Equal("Hey, where are you taking my book? ", s.Tutorial.DialogText.text);
+            Assert.True(s.Tutorial.Dialog.activeSelf);
+            EngineHost.Run(4.05f);
+            Assert.True(s.Lost);
+        }
+    }
+
+    [Fact]
+    public void ThreeBoxesEachSideBringTheThanksDialogAndCompleteTheTask()
+    {
+        using (var s = new Scene())
+        {
+            var shift = Scene.Add<Level13_NeighborShift>("Level13");
+            shift.Boxes = new GameObject[3];
+            shift.drops = new GameObject[3];
+            shift.glows = new GameObject[3];
+            GameObject n = new GameObject("Neighbor", typeof(Animator), typeof(NavMeshAgent), typeof(CharacterIK));
+            var nc = n.AddComponent<NeighborController_Level13>();
+            nc.boxes = new GameObject[3];
+            nc.DropPos = new Transform[3];
+            for (int i = 0; i < 3; i++)
+            {
+                (shift.Boxes[i] = Go("Box" + i, 0, 0)).AddComponent<BoxCollider>().enabled = i == 0;
+                shift.drops[i] = Go("Drop" + i, -5, i, false);
+                shift.glows[i] = Go("Glow" + i, 0, 0, i == 0);
+                Scene.Child(nc.boxes[i] = Go("NeighborBox" + i, 3, i), "LHand");
+                Scene.Child(nc.boxes[i], "RHand");
+                nc.DropPos[i] = Go("NeighborDrop" + i, 8, i).transform;
+            }
+            nc.finalPos = Go("Final", 0, -4).transform;
+            nc.boxHoldPos = Scene.Child(n, "Hold").transform;
+            EngineHost.Frame();
+            for (int i = 0; i < 3; i++)
+            {
+                shift.BoxPicked();
+                Assert.True(shift.drops[i].activeSelf);
+                shift.BoxDropped();
+                if (i < 2) Assert.True(shift.glows[i + 1].activeSelf && shift.Boxes[i + 1].GetComponent<BoxCollider>().enabled);
+                EngineHost.Run(1.05f);
+                Assert.Equal(shift.drops[i].transform.position, shift.Boxes[i].transform.position);
+            }
+            Assert.True(s.Player.GetComponent<PlayerController>().isBusy);
+            // The neighbour's pick and drop animations each end with their PickInHand event.
+            Animator anim = n.GetComponent<Animator>();
+            for (float t = 0; t < 40 && nc.enabled; t += 1f / 30)
+            {
+                EngineHost.Frame(1f / 30);
+                foreach (string trigger in new[] { "Pick", "Drop" })
+                    if (anim.GetBool(trigger))
+                    {
+                        anim.ResetTrigger(trigger);
+                        n.SendMessage("PickInHand");
+                    }
+            }
+            for (int i = 0; i < 3; i++)
+                Assert.Equal(nc.DropPos[i].position, nc.boxes[i].transform.position);
+            Assert.Equal("TY for your help..  :)", s.Tutorial.DialogText.text);
+            Assert.False(s.Quest.isTaskEnded);
+            EngineHost.Run(3.05f);
+            Assert.True(s.Done);
+            Assert.False(s.Tutorial.Dialog.activeSelf || s.Player.GetComponent<PlayerController>().isBusy);
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+// Job 19: the snowball fight.
+public class SnowballFightTests
+{
+    static GameObject Ball(GameObject hand)
+    {
+        GameObject ball = Scene.Child(hand, "Snowball");
+        ball.AddComponent<Rigidbody>();
+        ball.AddComponent<SphereCollider>().enabled = false;
+        ball.AddComponent<MeshRenderer>();
+        ball.AddComponent<SnowballScript>().particle = Scene.Child(ball, "Splash");
+        ball.SetActive(false);
+        return ball;
+    }
+
+    static StartSnowballFight Fight(Scene s)
+    {
+        s.Interaction.SnowballPointer = new GameObject("SnowballPointer");
+        s.Refs.walkButton.AddComponent<ETCButton>();
+        s.Tutorial.DuckTutorial = Scene.Ui("DuckTutorial");
+        s.Tutorial.ThrowBallTutorial = Scene.Ui("ThrowTutorial");
+        new GameObject("Targets").AddComponent<LevelTargets>();
+        var f = Scene.Add<StartSnowballFight>("FightStart", new Vector3(2, 0, 3));
+        f.gameObject.AddComponent<BoxCollider>();
+        GameObject snowPlayer = Scene.Child(s.Player, "SnowPlayer");
+        snowPlayer.AddComponent<SphereCollider>();
+        (f.player = snowPlayer.AddComponent<PlayerSnowBall>()).enabled = false;
+        f.player.snowball = Ball(s.Player.GetComponent<HandPosition>().RightHand.gameObject);
+        var boys = new SnowBallFight[3];
+        for (int i = 0; i < 3; i++)
+        {
+            boys[i] = Scene.Add<SnowBallFight>("Boy" + i, new Vector3(3 * i - 3, 0, 12));
+            boys[i].gameObject.AddComponent<BoxCollider>();
+            boys[i].snowball = Ball(Scene.Child(boys[i].gameObject, "Hand"));
+        }
+        f.boy1 = boys[0];
+        f.boy2 = boys[1];
+        f.boy3 = boys[2];
+        EngineHost.Frame();
+        f.SendMessage("OnTriggerEnter", s.Player.GetComponent<CharacterController>());
+        return f;
+    }
+
+    static void Tap(string button) => Scene.Ui(button).AddComponent<DuckThrowListener>().OnPointerDown(new PointerEventData(EventSystem.current));
+
+    // The engine's trigger: a flying snowball whose collider is on touches a target within reach.
+    static void Fly(float seconds, params Component[] targets)
+    {
+        for (float t = 0; t < seconds; t += 1f / 60)
+        {
+            EngineHost.Frame();
+            foreach (SnowballScript ball in Object.FindObjectsOfType<SnowballScript>())
+                if (!ball.transform.parent && ball.GetComponent<SphereCollider>().enabled && ball.GetComponent<MeshRenderer>().enabled)
+                    foreach (Component target in targets)
+                        if (Vector3.Distance(ball.transform.position, target.transform.position) < 1.2f)
+                            ball.SendMessage("OnTriggerEnter", target.GetComponent<Collider>());
+        }
+    }
+
+    [Fact]
+    public void EveryBoyHitBySnowballsWinsTheFight()
+    {
+        using (var s = new Scene())
+        {
+            var f = Fight(s);
+            Assert.True(s.Refs.DuckButton.activeSelf && s.Refs.ThrowBallButton.activeSelf && !s.Refs.walkButton.activeSelf);
+            Assert.True(s.Interaction.SnowballPointer.activeSelf && s.Player.GetComponent<PlayerController>().isBusy && f.player.enabled);
+            Assert.Equal(f.transform.position, s.Player.transform.position);
+            Assert.Equal(3, f.player.enemy);
+            SnowBallFight[] boys = { f.boy1, f.boy2, f.boy3 };
+            for (int i = 0; i < 3; i++)
+            {
+                Tap("ThrowButton");
+                Assert.Equal(9 - i, f.player.snowballLeft);
+                Fly(1.5f, boys);
+                Assert.True(boys[i].isHit);
+                Assert.Equal(2 - i, f.player.enemy);
+            }
+            Assert.False(s.Tutorial.ThrowBallTutorial.activeSelf);
+            EngineHost.Frame();
+            Assert.True(s.Done);
+        }
+    }
+
+    [Fact]
+    public void FiveHitsOnThePlayerOrTheLastBallMissingLoseTheFightAndDuckingHoldsTheThrow()
+    {
+        using (var s = new Scene())
+        {
+            var f = Fight(s);
+            Tap("DuckButton");
+            Tap("ThrowButton");
+            Assert.True(s.Player.GetComponent<Animator>().GetBool("Duck") && f.player.snowballLeft == 10);
+            Scene.Ui("DuckButton").AddComponent<DuckThrowListener>().OnPointerUp(null);
+            Assert.False(s.Player.GetComponent<Animator>().GetBool("Duck"));
+            Fly(20, f.player);
+            Assert.True(s.Lost && s.Player.GetComponent<Animator>().GetBool("Hit"));
+        }
+        using (var s = new Scene())
+        {
+            var f = Fight(s);
+            f.player.snowballLeft = 1;
+            Tap("ThrowButton");
+            Tap("ThrowButton");
+            Assert.Equal(0, f.player.snowballLeft);
+            Fly(3);
+            Assert.False(s.Quest.isTaskEnded);
+            Fly(0.5f);
+            Assert.True(s.Lost);
+        }
+    }
+}
