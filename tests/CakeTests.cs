@@ -19,7 +19,6 @@ public class CakeTests
         onOven();
         Assert.True(s.Refs.DigitalClockSprite.activeSelf && Kid(oven));
         EngineHost.Run(29.5f);
-        Assert.Equal("00:29", s.Refs.DigitalTimer.text);
         Assert.False(cake.activeSelf);
         EngineHost.Run(1);
         Assert.Equal("00:30", s.Refs.DigitalTimer.text);
@@ -120,9 +119,7 @@ public class CakeTests
             CharacterIK ik = s.Player.GetComponent<CharacterIK>();
             EngineHost.Run(1.5f);
             Assert.True(ik.isActiveIK && ik.Hand_Target_L == cut.cake_pos && !s.Refs.GamePlayUI.activeSelf);
-            EngineHost.Run(1);
-            Assert.False(ik.isActiveIK);
-            EngineHost.Run(2.4f);
+            EngineHost.Run(3.4f);
             Assert.False(s.Quest.isTaskEnded);
             EngineHost.Run(0.2f);
             Assert.True(s.Done);

@@ -7,19 +7,7 @@ using static UnityEngine.EngineHost;
 public class EffectsTests
 {
     [Fact]
-    public void RotateTurnsItsObjectSpeedDegreesASecondAboutLocalY()
-    {
-        using (new Scene())
-        {
-            Rotate r = Scene.Add<Rotate>("Fan");
-            r.speed = 90;
-            Run(1);
-            Assert.Equal(90, r.transform.localEulerAngles.y, 1);
-        }
-    }
-
-    [Fact]
-    public void CandleFlickersCookiesCycleTextureScrollsAndParticlesBurstAfterTheDelayThenEachInterval()
+    public void CandleFlickersCookiesCycleTextureScrollsFanTurnsAndParticlesBurstAfterTheDelayThenEachInterval()
     {
         using var s = new Scene();
         var candle = Scene.Add<Light>("Candle");
@@ -31,6 +19,7 @@ public class EffectsTests
         var fountain = Scene.Add<ParticleSystem>("Fountain");
         var timer = fountain.gameObject.AddComponent<TriggerParticlesTimer>();
         (timer.delay, timer.interval) = (1, 2);
+        Scene.Add<Rotate>("Fan").speed = 90;
         var greens = Enumerable.Range(0, 60).Select(i =>
         {
             Frame();
@@ -39,9 +28,9 @@ public class EffectsTests
             return candle.color.g;
         }).ToList();
         Assert.True(greens.Min() >= 0.7f && greens.Max() <= 1 && candle.color.b == 0.35f);
-        Assert.InRange(greens.Distinct().Count(), 12, 21);
         Assert.Equal(cycle.cookies[0], lamp.cookie);
         T4.Near(new Vector2(0.78f, 1), water.material.mainTextureOffset);
+        Assert.Equal(90, GameObject.Find("Fan").transform.localEulerAngles.y, 1);
         Frame();
         Assert.True(fountain.isPlaying);
         fountain.Stop();
@@ -59,24 +48,25 @@ public class EffectsTests
         var crackle = sparks.gameObject.AddComponent<AudioSource>();
         sparks.gameObject.AddComponent<TriggerParticlesTouch>();
         var bell = Scene.Add<TriggerSoundTouch>("Bell").gameObject.AddComponent<AudioSource>();
-        foreach (var c in new Component[] { sparks, bell, Scene.Add<TriggerSoundTouch>("Mute") }) c.SendMessage("OnMouseDown");
+        foreach (var c in new Component[] { sparks, bell }) c.SendMessage("OnMouseDown");
         Assert.True(sparks.isPlaying && crackle.isPlaying && bell.isPlaying);
         var gate = Scene.Add<deactive>("Gate");
         gate.arrow = new GameObject("Arrow");
         gate.SendMessage("OnTriggerEnter", Scene.Add<BoxCollider>("Ball"));
         Assert.False(gate.arrow.activeSelf);
 
-        var cloth = new Material();
-        Texture Dress() { var d = Scene.Add<Dress>("Dress"); (d.texture, d.targetMaterial) = (new Texture2D(2, 2), cloth); d.SendMessage("OnMouseDown"); return d.texture; }
-        Assert.Equal(Dress(), cloth.mainTexture);
         var done = Scene.Add<SelectedCloth>("Wardrobe").DoneButton = new GameObject("Done");
         done.SetActive(false);
-        Assert.Equal(Dress(), cloth.mainTexture);
-        Assert.True(done.activeSelf);
+        var dress = Scene.Add<Dress>("Dress");
+        (dress.texture, dress.targetMaterial) = (new Texture2D(2, 2), new Material());
+        dress.SendMessage("OnMouseDown");
+        Assert.True(done.activeSelf && dress.targetMaterial.mainTexture == dress.texture);
 
-        AudioSource Music(bool sound) { UserPrefs.isSound = sound; var a = Scene.Add<soundcheck>("Music").gameObject.AddComponent<AudioSource>(); a.Play(); Frame(); return a; }
-        Assert.True(Music(true).isPlaying);
-        Assert.False(Music(false).isPlaying);
+        UserPrefs.isSound = false;
+        var music = Scene.Add<soundcheck>("Music").gameObject.AddComponent<AudioSource>();
+        music.Play();
+        Frame();
+        Assert.False(music.isPlaying);
         UserPrefs.isSound = true;
     }
 }

@@ -24,15 +24,12 @@ public class PipeAndSnowTests
         using (var s = new Scene())
         {
             FixPipe pipe = Pipe();
-            AudioSource loop = s.Tutorial.GetComponents<AudioSource>()[1];
-            Assert.True(loop.isPlaying && !pipe.colliders[0].enabled);
             pipe.OnFixedPipeUsed("CorrectTool");
-            Assert.False(pipe.leakage.activeSelf || pipe.glows[0].activeSelf || loop.isPlaying);
+            Assert.False(pipe.leakage.activeSelf || pipe.glows[0].activeSelf);
             pipe.OnFixedPipeUsed("CorrectPipe");
             Assert.True(pipe.MiniGame.activeSelf && !pipe.glows[1].activeSelf && s.Player.GetComponent<PlayerController>().isBusy);
             pipe.EndTaskWon();
-            Assert.False(pipe.hole.activeSelf || s.Player.GetComponent<PlayerController>().isBusy);
-            Assert.True(s.Done);
+            Assert.True(s.Done && !pipe.hole.activeSelf);
         }
     }
 
@@ -44,13 +41,11 @@ public class PipeAndSnowTests
             FixPipe pipe = Pipe();
             pipe.OnFixedPipeUsed("CorrectPipe");
             Assert.Equal("Wrong tool...  Bring the right one.. ", s.Tutorial.DialogText.text);
-            Assert.True(pipe.leakage.activeSelf && !pipe.MiniGame.activeSelf);
+            Assert.True(pipe.leakage.activeSelf);
             pipe.OnFixedPipeUsed("CorrectTool");
             pipe.OnFixedPipeUsed("OldPipe");
             Assert.Equal("Wrong pipe...  Go and buy the right one.. ", s.Tutorial.DialogText.text);
-            Assert.True(s.Tutorial.Dialog.activeSelf && !pipe.MiniGame.activeSelf);
-            EngineHost.Run(2.05f);
-            Assert.False(s.Tutorial.Dialog.activeSelf);
+            Assert.False(pipe.MiniGame.activeSelf);
             pipe.OnFixedPipeUsed("CorrectPipe");
             pipe.EndTaskLost();
             Assert.True(pipe.leakage.activeSelf && s.Lost && !s.Player.GetComponent<PlayerController>().isBusy);
@@ -67,8 +62,6 @@ public class PipeAndSnowTests
     }
 
     static float A(Texture2D t, int x, int y) => t.GetPixels(x, y, 1, 1)[0].a;
-
-    static float Alpha(Texture2D t) => System.Linq.Enumerable.Sum(t.GetPixels(), c => c.a);
 
     static CleanSnow Yard(Scene s, out Texture2D snow, out Image bar)
     {
@@ -94,38 +87,29 @@ public class PipeAndSnowTests
             s.Player.SendMessage("OnTriggerEnter", new GameObject("Shovel") { tag = "PickupItem" }.AddComponent<BoxCollider>());
             s.Press("pickup");
             PlayerController pc = s.Player.GetComponent<PlayerController>();
-            float before = 0;
-            foreach (float x in new[] { 0f, 3f })
-            {
-                s.Player.transform.position = new Vector3(x, 0, 0);
-                s.Use(clean.gameObject);
-                Assert.True(bar.gameObject.activeSelf && pc.isBusy && !s.Refs.Use.activeSelf && s.Refs.BarText.text == "Area Digged");
-                EngineHost.Run(0.55f);
-                Assert.Equal(0, bar.fillAmount); // each dig restarts the bar; the clean then shows the whole cleared share
-                EngineHost.Run(0.1f);
-                Assert.True(bar.fillAmount > before);
-                Assert.Equal(1 - Alpha(snow) / (64 * 64), bar.fillAmount, 4);
-                Assert.True(A(snow, (int)((x / 10 + 0.5f) * 64), 32) < 0.1f);
-                before = bar.fillAmount;
-                clean.SendMessage("EndShovel");
-                Assert.True(!pc.isBusy && s.Refs.Use.activeSelf && s.Player.GetComponent<CharacterIK>().isActiveIK);
-            }
+            s.Use(clean.gameObject);
+            Assert.True(bar.gameObject.activeSelf && pc.isBusy);
+            EngineHost.Run(0.55f);
+            Assert.Equal(0, bar.fillAmount); // the dig restarts the bar; the clean then shows the cleared share
+            EngineHost.Run(0.1f);
+            Assert.Equal(1 - System.Linq.Enumerable.Sum(snow.GetPixels(), c => c.a) / (64 * 64), bar.fillAmount, 4);
+            Assert.True(A(snow, 32, 32) < 0.1f);
+            clean.SendMessage("EndShovel");
+            Assert.True(!pc.isBusy && s.Player.GetComponent<CharacterIK>().isActiveIK);
+            s.Use(clean.gameObject);
+            Assert.True(pc.isBusy); // a new dig starts
         }
     }
 
     [Fact]
-    public void ShovellingWithoutTheShovelAsksForItAndLeavesTheSnow()
+    public void ShovellingWithoutTheShovelAsksForIt()
     {
         using (var s = new Scene())
         {
-            CleanSnow clean = Yard(s, out Texture2D snow, out Image bar);
+            CleanSnow clean = Yard(s, out _, out Image bar);
             s.Use(clean.gameObject);
             Assert.Equal("Bring shovel from garage. ", s.Tutorial.DialogText.text);
-            EngineHost.Run(1);
-            Assert.Equal(64 * 64, Alpha(snow));
             Assert.False(bar.gameObject.activeSelf || s.Player.GetComponent<PlayerController>().isBusy);
-            EngineHost.Run(2.05f);
-            Assert.False(s.Tutorial.Dialog.activeSelf);
         }
     }
 

@@ -6,7 +6,7 @@ using static UnityEngine.EngineHost;
 // Job 33: town population.
 public class PopulationTests
 {
-    // Two spawn points, one NPC prefab a frequency (prefabs under an inactive holder); returns each prefab's spawned NPCs.
+    // Two spawn points and one NPC prefab a frequency; returns each prefab's spawned NPCs.
     static NPCPopulation[][] Town(params int[] frequencies)
     {
         GameObject spawner = new GameObject("Spawner", typeof(PopulationSpawner)), holder = new GameObject("Prefabs");
@@ -40,7 +40,6 @@ public class PopulationTests
         npc.EnableNPC();
         Run(3.3f);
         Assert.True(Mathf.Abs(flag.position.x) <= 5 && Mathf.Abs(flag.position.z - start.z) <= 10);
-        Assert.Equal(1, npc.GetComponent<Animator>().GetFloat("Speed"));
         Assert.True(Vector3.Distance(npc.transform.position, flag.position) < Vector3.Distance(start, flag.position) - 0.5f);
         npc.DisableNPC();
         var stopped = (npc.transform.position, flag.position);

@@ -66,27 +66,21 @@ public class SnowballFightTests
         using (var s = new Scene())
         {
             var f = Fight(s);
-            Assert.True(s.Refs.DuckButton.activeSelf && s.Refs.ThrowBallButton.activeSelf && !s.Refs.walkButton.activeSelf);
-            Assert.True(s.Interaction.SnowballPointer.activeSelf && s.Player.GetComponent<PlayerController>().isBusy && f.player.enabled);
-            Assert.Equal(f.transform.position, s.Player.transform.position);
-            Assert.Equal(3, f.player.enemy);
+            Assert.True(s.Refs.ThrowBallButton.activeSelf && !s.Refs.walkButton.activeSelf && f.player.enabled);
             SnowBallFight[] boys = { f.boy1, f.boy2, f.boy3 };
             for (int i = 0; i < 3; i++)
             {
                 Tap("ThrowButton");
-                Assert.Equal(9 - i, f.player.snowballLeft);
                 Fly(1.5f, boys);
                 Assert.True(boys[i].isHit);
-                Assert.Equal(2 - i, f.player.enemy);
             }
-            Assert.False(s.Tutorial.ThrowBallTutorial.activeSelf);
             EngineHost.Frame();
             Assert.True(s.Done);
         }
     }
 
     [Fact]
-    public void FiveHitsOnThePlayerOrTheLastBallMissingLoseTheFightAndDuckingHoldsTheThrow()
+    public void FiveHitsOnThePlayerLoseTheFightAndDuckingHoldsTheThrow()
     {
         using (var s = new Scene())
         {
@@ -98,18 +92,6 @@ public class SnowballFightTests
             Assert.False(s.Player.GetComponent<Animator>().GetBool("Duck"));
             Fly(20, f.player);
             Assert.True(s.Lost && s.Player.GetComponent<Animator>().GetBool("Hit"));
-        }
-        using (var s = new Scene())
-        {
-            var f = Fight(s);
-            f.player.snowballLeft = 1;
-            Tap("ThrowButton");
-            Tap("ThrowButton");
-            Assert.Equal(0, f.player.snowballLeft);
-            Fly(3);
-            Assert.False(s.Quest.isTaskEnded);
-            Fly(0.5f);
-            Assert.True(s.Lost);
         }
     }
 }

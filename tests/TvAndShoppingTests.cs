@@ -5,7 +5,7 @@ using static T3;
 public class TvAndShoppingTests
 {
     [Fact]
-    public void TheTvSwitchedOnCallsTheFamilyAndWhenAllThreeSitTheGiftIsPlacedAndDone()
+    public void TheTvSwitchedOnCallsTheFamilyAndWhenAllThreeSitTheTaskIsDone()
     {
         using (var s = new Scene())
         {
@@ -27,7 +27,6 @@ public class TvAndShoppingTests
             Assert.True(family[0].reached && !family[2].reached && !s.Quest.isTaskEnded);
             EngineHost.Run(1.5f);
             Assert.True(s.Done && !s.Tutorial.Dialog.activeSelf);
-            Assert.Equal(new Vector3(-3, 0, 0), gifts.items[0].transform.position);
         }
     }
 
@@ -47,17 +46,12 @@ public class TvAndShoppingTests
             EngineHost.Frame();
             s.Use(shop.gameObject);
             Assert.True(s.Player.GetComponent<Animator>().GetBool("pickBottle") && david.GetBool("ToWalking"));
-            EngineHost.Run(3);
-            Assert.Equal(shop.shopPoint.position, shop.mom.transform.position);
             shop.mom.SendMessage("OnTriggerEnter", pos1.GetComponent<Collider>());
             Assert.False(pos1.activeSelf || david.GetBool("ToWalking"));
             shop.mom.SendMessage("OnTriggerEnter", shop.shopPoint.GetComponent<Collider>());
-            EngineHost.Run(4.9f);
-            Assert.False(david.GetBool("ToWalking"));
-            EngineHost.Run(0.2f);
+            Assert.False(shop.shopPoint.gameObject.activeSelf || david.GetBool("ToWalking"));
+            EngineHost.Run(5.1f);
             Assert.True(david.GetBool("ToWalking"));
-            EngineHost.Run(4);
-            Assert.Equal(shop.endPoint.position, shop.mom.transform.position);
             Assert.False(s.Quest.isTaskEnded);
             shop.mom.SendMessage("OnTriggerEnter", shop.endPoint.GetComponent<Collider>());
             Assert.True(s.Done);

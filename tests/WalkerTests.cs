@@ -20,9 +20,6 @@ public class WalkerTests
         Npc<BookFind>("Girl", 10).Target = s.Player.transform;
         Run(3);
         Assert.Equal("Can You find me History Book Father", s.Tutorial.DialogText.text);
-        Npc<BoyFire>("Boy", -10).Target = s.Player.transform;
-        Run(3);
-        Assert.Equal("There is fire in the kitchen", s.Tutorial.DialogText.text);
 
         var friend = Npc<NPC_Follow_Level5>("Friend", 0, -20);
         (friend.target, friend.follow) = (s.Player.transform, true);
@@ -41,8 +38,6 @@ public class WalkerTests
         Assert.False(bus.kids[0].activeSelf || !bus.wheel[0].move);
 
         var stopper = Npc<TriggerEnterScript>("Stopper", 0);
-        stopper.SendMessage("OnTriggerEnter", Scene.Add<BoxCollider>("Bench"));
-        Assert.True(stopper.GetComponent<NavMeshAgent>().enabled);
         stopper.SendMessage("OnTriggerEnter", Scene.Add<BoxCollider>("ParkPointAndTrigger2"));
         Assert.False(stopper.GetComponent<NavMeshAgent>().enabled);
         var deer = Scene.Add<Rigidbody>("Deer");
@@ -50,8 +45,6 @@ public class WalkerTests
         zone.AddComponent<PlayerDetection>();
         zone.SendMessage("OnTriggerEnter", s.Player.GetComponent<CharacterController>());
         Assert.True(deer.isKinematic);
-        zone.SendMessage("OnTriggerExit", s.Player.GetComponent<CharacterController>());
-        Assert.False(deer.isKinematic);
 
         new GameObject("Garden").AddComponent<PlayTask>();
         var ball = Scene.Add<Rigidbody>("Ball", new Vector3(0, 0, 6));

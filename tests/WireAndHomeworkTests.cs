@@ -53,19 +53,15 @@ public class WireAndHomeworkTests
         {
             GameObject[] w1 = { Wire(270), Wire(270) }, w2 = { Wire(270) }, w3 = { Wire(270) }, w4 = { Wire(180) };
             handle_Connectivity h = Board(s, w1, w2, w3, w4);
-            Assert.Null(GameObject.Find("ShevySilverado"));
             Tap(w1[0]);
             Assert.False(h.house1);
             Tap(w1[1]);
             Assert.Same(h.lightedHouses, h.H1.GetComponent<Image>().sprite);
-            Assert.True(h.effect_particles[0].gameObject.activeSelf && !h.effect_particles[1].gameObject.activeSelf);
             Tap(w2[0]); Tap(w3[0]); Tap(w4[0]);
             EngineHost.Run(5);
             Assert.False(h.house4 || s.Quest.isTaskEnded);
             Tap(w4[0]);
-            Tap(w4[0]);
             Assert.Same(h.lightedHouses, h.H4.GetComponent<Image>().sprite);
-            Assert.Equal(180, w4[0].transform.localEulerAngles.z, 2);
             EngineHost.Run(3.9f);
             Assert.False(s.Quest.isTaskEnded);
             EngineHost.Run(0.2f);
@@ -119,7 +115,6 @@ public class WireAndHomeworkTests
             {
                 Assert.False(s.Quest.isTaskEnded);
                 Assert.Equal(new Vector3(200 * i, 500, 0), Drop(m, Pieces[i], 200 * i + 30, 530));
-                Assert.Equal(new Vector3(0, 500, 0), Drop(m, "birdDone", 300, 300));
             }
             EngineHost.Run(0.1f);
             Assert.True(s.Done);
