@@ -14,5 +14,6 @@ public class HandPosition : MonoBehaviour
         manager.ToPickUp.transform.SetParent(RightHand);
         manager.ToPickUp.transform.localPosition = Vector3.zero;
         manager.ToPickUp.transform.localRotation = Quaternion.identity;
+        manager.isBussyinPicking = false;
     }
 }

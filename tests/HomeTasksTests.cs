@@ -25,10 +25,16 @@ public class HomeTasksTests
                 Scene.Child(m.items[i] = Go("Gift" + i, i, 0), "Glow").SetActive(false);
                 Scene.Child(m.targets[i] = Go("Target" + i, i, 5), "Mark").SetActive(false);
             }
+            m.items[0].tag = "PickupItem";
+            s.Refs.PickUp.SetActive(false);
             EngineHost.Frame();
             for (int i = 0; i < 5; i++)
             {
                 GameObject mark = m.targets[i].transform.GetChild(0).gameObject;
+                s.Player.SendMessage("OnTriggerEnter", m.items[i].AddComponent<BoxCollider>());
+                Assert.True(s.Refs.PickUp.activeSelf);
+                s.Press("pickup", s.Refs.PickUp);
+                Assert.True(s.Interaction.ToPickUp == m.items[i] && m.items[i].transform.parent == s.Player.transform.Find("RightHand"));
                 m.ItemPicked();
                 Assert.True(mark.activeSelf);
                 m.OnGiftDropped();
