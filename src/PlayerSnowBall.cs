@@ -30,7 +30,7 @@ public class PlayerSnowBall : MonoBehaviour
             return;
         if (enemy <= 0)
             EndFight(true);
-        else if (LastBallMissed)
+        else if (LastBallMissed && !GameObject.Find("PlayerSnowball(Clone)"))
             EndFight(false);
     }
 

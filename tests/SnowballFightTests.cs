@@ -60,23 +60,32 @@ public class SnowballFightTests
         }
     }
 
+    // Three balls; a boy's ball goes while the last is in flight: a last ball that hits wins, one that misses loses.
     [Fact]
     public void EveryBoyHitBySnowballsWinsTheFight()
     {
-        using (var s = new Scene())
-        {
-            var f = Fight(s);
-            Assert.True(s.Refs.ThrowBallButton.activeSelf && !s.Refs.walkButton.activeSelf && f.player.enabled);
-            SnowBallFight[] boys = { f.boy1, f.boy2, f.boy3 };
-            for (int i = 0; i < 3; i++)
+        foreach (bool lastMisses in new[] { false, true })
+            using (var s = new Scene())
             {
-                Tap("ThrowButton");
-                Fly(1.5f, boys);
-                Assert.True(boys[i].isHit);
+                var f = Fight(s);
+                Assert.True(s.Refs.ThrowBallButton.activeSelf && !s.Refs.walkButton.activeSelf && f.player.enabled);
+                f.player.snowballLeft = 3;
+                SnowBallFight[] boys = { f.boy1, f.boy2, f.boy3 };
+                for (int i = 0; i < 3; i++)
+                {
+                    Tap("ThrowButton");
+                    if (i == 2)
+                    {
+                        GameObject boyBall = Ball(f.boy1.gameObject);
+                        boyBall.SetActive(true);
+                        Object.Destroy(boyBall, 0.7f);
+                    }
+                    Fly(i == 2 && lastMisses ? 3.5f : 1.5f, i == 2 && lastMisses ? new Component[0] : boys);
+                    Assert.Equal(i < 2 || !lastMisses, boys[i].isHit);
+                }
+                EngineHost.Frame();
+                Assert.True(lastMisses ? s.Lost : s.Done);
             }
-            EngineHost.Frame();
-            Assert.True(s.Done);
-        }
     }
 
     [Fact]
