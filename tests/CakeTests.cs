@@ -115,11 +115,14 @@ public class CakeTests
             Scene.Add<LevelTargets>("Targets");
             new GameObject("MissionTypeWriter(Clone)");
             cut_cake cut = s.Player.AddComponent<cut_cake>();
-            cut.cake_pos = Pt("cake_pos");
-            CharacterIK ik = s.Player.GetComponent<CharacterIK>();
+            cut.cake_pos = Pt("cake_pos", 2, 1);
+            Animator anim = s.Player.GetComponent<Animator>();
             EngineHost.Run(1.5f);
-            Assert.True(ik.isActiveIK && ik.Hand_Target_L == cut.cake_pos && !s.Refs.GamePlayUI.activeSelf);
-            EngineHost.Run(3.4f);
+            Assert.False(s.Refs.GamePlayUI.activeSelf);
+            Assert.Equal((cut.cake_pos.position, 1f), (anim.GetIKPosition(AvatarIKGoal.LeftHand), anim.GetIKPositionWeight(AvatarIKGoal.LeftHand)));
+            EngineHost.Run(0.6f);
+            Assert.Equal(0, anim.GetIKPositionWeight(AvatarIKGoal.LeftHand));
+            EngineHost.Run(2.8f);
             Assert.False(s.Quest.isTaskEnded);
             EngineHost.Run(0.2f);
             Assert.True(s.Done);

@@ -93,6 +93,8 @@ namespace UnityEngine
         public void SetLookAtWeight(float weight) { lookAtWeight = weight; }
         public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { ikPositions[(int)goal] = goalPosition; }
         public void SetIKPositionWeight(AvatarIKGoal goal, float value) { ikPositionWeights[(int)goal] = value; }
+        public Vector3 GetIKPosition(AvatarIKGoal goal) { return ikPositions[(int)goal]; }
+        public float GetIKPositionWeight(AvatarIKGoal goal) { return ikPositionWeights[(int)goal]; }
         public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { ikRotations[(int)goal] = goalRotation; }
         public void SetIKRotationWeight(AvatarIKGoal goal, float value) { ikRotationWeights[(int)goal] = value; }
 

@@ -99,6 +99,7 @@ namespace UnityEngine
             }
             foreach (Component c in Snapshot()) if (Live(c)) Guard(() => c.EngineUpdate(Time.deltaTime, Time.unscaledDeltaTime));
             Phase("Update");
+            foreach (Component c in Snapshot()) if (c is MonoBehaviour mb && mb.started && Live(mb) && c.GetComponent<Animator>() is Animator a && a.enabled) Call(mb, "OnAnimatorIK", 0, true, out _);
             Phase("LateUpdate");
 
             for (int pass = 0; pass < 100; pass++)
