@@ -11,11 +11,11 @@ public class MainMenuListener : MonoBehaviour {
     public Image[] BrightStarsForAllLevels; 
 
     /// <summary>
-    /// All three star values are 1, so any count from 1 to 3 fills the bar to full.
+    /// One star fills a third of the bar, two stars two thirds, three stars all of it.
     /// </summary>
-    float OneStarValue = 1;
+    float OneStarValue = 1f / 3;
 
-    float TwoStarValue = 1;
+    float TwoStarValue = 2f / 3;
 
     float ThreeStarValue = 1; 
 

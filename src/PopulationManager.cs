@@ -80,9 +80,8 @@ public class PopulationManager : MonoBehaviour
 
         for (int i = 0; i < populationObject.Length; i++)
         {
-            // Each prefab's truncated share of populationCount. Frequencies 30 and 70 with 5 give
-            // 1 and 3, totalling less than 5.
-            objectsCount.Add((int)((populationObject[i].Frequency * populationCount) / sum));
+            // Each prefab's share of populationCount, rounded up so that the shares cover it.
+            objectsCount.Add(Mathf.CeilToInt((populationObject[i].Frequency * populationCount) / sum));
         }
     }
 }

@@ -11,16 +11,16 @@ public class HudTests
     public void StarBarsFillFromSavedStarsEmptyWithoutAndKeepTheirValueOutsideZeroToThree()
     {
         int[] saved = UserPrefs.LevelsStars;
-        UserPrefs.LevelsStars = new[] { 0, 2, 4 };
+        UserPrefs.LevelsStars = new[] { 0, 1, 2, 3, 4 };
         try
         {
             using var s = new Scene();
-            var bars = new[] { 0.3f, 0, 0.3f }.Select((f, i) => { var b = Scene.Ui("Stars" + i).AddComponent<Image>(); b.fillAmount = f; return b; }).ToArray();
+            var bars = new[] { 0.3f, 0, 0, 0, 0.3f }.Select((f, i) => { var b = Scene.Ui("Stars" + i).AddComponent<Image>(); b.fillAmount = f; return b; }).ToArray();
             new GameObject("MainMenu").AddComponent<MainMenuListener>().BrightStarsForAllLevels = bars;
             Run(0.2f);
-            Assert.Equal((0f, 0.3f), (bars[0].fillAmount, bars[2].fillAmount));
+            Assert.Equal((0f, 0.3f), (bars[0].fillAmount, bars[4].fillAmount));
             Run(4);
-            Assert.True(bars[1].fillAmount > 0.99f);
+            for (int i = 1; i < 4; i++) Assert.Equal(i / 3f, bars[i].fillAmount, 0.01f);
         }
         finally { UserPrefs.LevelsStars = saved; }
     }

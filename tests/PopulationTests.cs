@@ -56,6 +56,8 @@ public class PopulationTests
             Assert.Equal(new[] { 1, 4 }, Town(20, 80).Select(n => n.Length));
         }
         using (new Scene())
+            Assert.Equal(5, Town(30, 70).Sum(n => n.Length));
+        using (new Scene())
             Assert.Equal(5, Town(0)[0].Length);
     }
 }
