@@ -10,8 +10,6 @@ public class MapCanvasController : MonoBehaviour
     void Awake()
     {
         Instance = this;
-        if (!mapArrow)
-            mapArrow = GetComponentInChildren<MapArrow>();
     }
 
     public void Initialize(Transform player)

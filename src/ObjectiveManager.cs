@@ -6,8 +6,8 @@ public class ObjectiveManager : SingletonForScripts<ObjectiveManager>
     // The objective panel and its text.
     public GameObject Objective;
     public Text ObjectiveText;
-    public string[] objectives = new string[0];
-    public int currentObjective;
+    public string[] objectives;
+    int currentObjective;
 
     void Start()
     {
@@ -20,10 +20,8 @@ public class ObjectiveManager : SingletonForScripts<ObjectiveManager>
         ShowObjective();
     }
 
-    // Past the last line the text keeps the last one.
     void ShowObjective()
     {
-        if (currentObjective < objectives.Length)
-            ObjectiveText.text = objectives[currentObjective];
+        ObjectiveText.text = objectives[currentObjective];
     }
 }

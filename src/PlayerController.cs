@@ -26,14 +26,11 @@ public class PlayerController : MonoBehaviour
         if (move.magnitude > 1)
             move.Normalize();
         Vector3 step = move * (isRun ? runSpeed : walkSpeed) * Time.deltaTime;
-        if (controller && controller.enabled)
+        if (controller.enabled)
             controller.Move(step);
-        else
-            transform.position += step;
         if (move != Vector3.zero)
             transform.forward = move;
-        if (animator)
-            animator.SetFloat("motion", move.magnitude);
+        animator.SetFloat("motion", move.magnitude);
     }
 
     public void ToggleRun()

@@ -23,9 +23,7 @@ public class QuestSystem : MonoBehaviour
 
     public void SowTaskTargets()
     {
-        LevelTargets targets = FindObjectOfType<LevelTargets>();
-        if (targets)
-            targets.EnableTarget();
+        FindObjectOfType<LevelTargets>().EnableTarget();
     }
 
     // Ends the current task once; later calls do nothing.
@@ -36,8 +34,6 @@ public class QuestSystem : MonoBehaviour
         isTaskEnded = true;
         this.isComplete = isComplete;
         _Debug.LogInfo(isComplete ? "Task complete" : "Task failed");
-        GameObject panel = isComplete ? levelCompletePanel : levelFailedPanel;
-        if (panel)
-            panel.SetActive(true);
+        (isComplete ? levelCompletePanel : levelFailedPanel).SetActive(true);
     }
 }

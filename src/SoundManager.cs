@@ -10,8 +10,7 @@ public class SoundManager : SingeltonBase<SoundManager>
 
     void Awake()
     {
-        AudioSource[] sources = GetComponents<AudioSource>();
-        loopSource = sources.Length > 1 ? sources[1] : gameObject.AddComponent<AudioSource>();
+        loopSource = GetComponents<AudioSource>()[1];
     }
 
     public void PlaySound(GameManager.SoundState state)

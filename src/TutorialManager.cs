@@ -38,8 +38,6 @@ public class TutorialManager : SingletonForScripts<TutorialManager>
                 tutorial = ThrowBallTutorial;
                 break;
         }
-        // A level without that tutorial leaves it unset.
-        if (tutorial)
-            tutorial.SetActive(show);
+        tutorial.SetActive(show);
     }
 }

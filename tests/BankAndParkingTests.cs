@@ -36,7 +36,6 @@ public class BankAndParkingTests
     {
         using (var s = new Scene())
         {
-            Scene.Add<LevelTargets>("Targets");
             GameObject shop = Obj("gift_shop_donation", 0, 0, true, "glow"), window = Obj("bankwindow");
             shop.GetComponent<BoxCollider>().enabled = false;
             chocolate_box_handling choco = Scene.Add<chocolate_box_handling>("Chocolates");
@@ -53,6 +52,7 @@ public class BankAndParkingTests
             bank.cheque = Off("cheque", "glow");
             bank.cheque.GetComponent<BoxCollider>().enabled = false;
             bank.giftshop = shop;
+            Object.FindObjectOfType<LevelTargets>().targets = new[] { Off("Window"), Off("Shop"), Off("Orphans"), Off("Home") };
             EngineHost.Frame();
 
             s.Use(window);

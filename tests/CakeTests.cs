@@ -56,7 +56,6 @@ public class CakeTests
             p.layering_view = Pt("layering_view");
             touch_bottle bottle = Scene.Add<touch_bottle>("BLUE_bottle_toppings");
             bottle.bottleSelected = true;
-            Scene.Add<LevelTargets>("Targets");
             EngineHost.Frame();
             foreach (string item in new[] { "choco_Bowl", "Egg", "ChickenBowl" }) p.addItemsInPan(item);
             Assert.True(p.oven.activeSelf);
@@ -71,7 +70,6 @@ public class CakeTests
     {
         using (var s = new Scene())
         {
-            Scene.Add<LevelTargets>("Targets");
             new GameObject("CamPosition1");
             new GameObject("Jump Indicator");
             Scene.Add<celebrate_valentine>("Level");
@@ -112,7 +110,6 @@ public class CakeTests
     {
         using (var s = new Scene())
         {
-            Scene.Add<LevelTargets>("Targets");
             new GameObject("MissionTypeWriter(Clone)");
             cut_cake cut = s.Player.AddComponent<cut_cake>();
             cut.cake_pos = Pt("cake_pos", 2, 1);

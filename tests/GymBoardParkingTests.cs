@@ -1,19 +1,10 @@
 using UnityEngine;
 using Xunit;
+using static T1;
 
 // Jobs 14 (gym), 15 (electricity board), 16 (parking puzzle).
 public class GymBoardParkingTests
 {
-    static Transform At(string name, float x = 0, bool active = true)
-    {
-        var t = new GameObject(name).transform;
-        t.position = new Vector3(x, 0, 2);
-        t.gameObject.SetActive(active);
-        return t;
-    }
-
-    static GameObject Off(string name) => At(name, 0, false).gameObject;
-
     [Fact]
     public void InstructorThenFourExercisesOfFifteenSecondsCompleteTheGym()
     {
@@ -25,9 +16,8 @@ public class GymBoardParkingTests
             string[] bools = { "Jogging", "Pushup", "WeightLift", "Boxing" };
             string[] names = { "treadmill", "pushups", "weightLift", "Boxing" };
             coach.gym = new GameObject[4];
-            for (int i = 0; i < 4; i++) coach.gym[i] = At("Excercise_" + names[i], 5 + i, false).gameObject;
-            var gym = Scene.Add<Level14_Gym>("Gym");
-            gym.gameObject.AddComponent<LevelTargets>();
+            for (int i = 0; i < 4; i++) coach.gym[i] = Off("Excercise_" + names[i]);
+            var gym = Level<Level14_Gym>(out _);
             gym.TreamillCam = At("TreadmillCam");
             gym.WeightCam = gym.BoxingCam = gym.PushupsCam = At("Cam");
             gym.punchingBag = new GameObject("Bag").AddComponent<Animator>();
@@ -84,8 +74,7 @@ public class GymBoardParkingTests
         using (var s = new Scene())
         {
             new GameObject("DadCar");
-            var m = Scene.Add<Level16_Parking>("Level16");
-            m.gameObject.AddComponent<LevelTargets>().targets = new[] { new GameObject("Marker") };
+            var m = Level<Level16_Parking>(out _);
             m.blockingCars = new[] { new GameObject("Blocker") };
             m.puzzleDifficult = Off("PuzzleDifficult");
             m.puzzleEasy = Off("PuzzleEasy");
@@ -99,7 +88,7 @@ public class GymBoardParkingTests
             m.DiffSwipeTutHorizontal = m.DiffSwipeTutVertical = Off("DiffTut");
             m.EasySwipeTutHorizontal = m.EasySwipeTutVertical = Off("EasyTut");
             m.reachHome = m.dadInCar = m.returnHomeText = Off("ReachHome");
-            Scene.Ui("Arrow").AddComponent<MapArrow>().transform.SetParent(Scene.Ui("Map").AddComponent<MapCanvasController>().transform, false);
+            Scene.Ui("Map").AddComponent<MapCanvasController>().mapArrow = Scene.Ui("Arrow").AddComponent<MapArrow>();
             EngineHost.Frame();
             m.OnPlayerReached();
             EngineHost.Run(2.1f);
@@ -112,7 +101,7 @@ public class GymBoardParkingTests
             EngineHost.Frame(0.1f);
             car.ImageMouseUp();
             Input.mousePosition = Vector3.zero;
-            Assert.Equal(new Vector3(0, 6, 2), car.transform.position);
+            Assert.Equal(new Vector3(0, 6, 0), car.transform.position);
             Assert.True(m.DiffSwipeTutHorizontal.activeSelf);
             m.PuzzleCompleted();
             Assert.False(m.puzzleDifficult.activeSelf || m.blockingCars[0].activeSelf);

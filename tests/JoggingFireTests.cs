@@ -52,10 +52,6 @@ public class JoggingFireTests
 
     static Level10Manager Fire(Scene s, float targetX)
     {
-        GameObject bar = Scene.Ui("FillBarFlies");
-        bar.AddComponent<Image>();
-        bar.SetActive(false);
-        s.Tutorial.FillBarFlies = bar;
         Level10Manager fire = Scene.Add<Level10Manager>("Fire");
         fire.fire = fire.gameObject.AddComponent<ParticleSystem>();
         fire.fire.Play();
@@ -70,7 +66,7 @@ public class JoggingFireTests
         fire.finalCam = At("FinalCam");
         fire.finalCamPos = At("FinalCamPos", 0, 5, -5);
         EngineHost.Frame();
-        Assert.True(bar.activeSelf);
+        Assert.True(s.Tutorial.FillBarFlies.activeSelf);
         Assert.Equal("Spreading Fire", s.Refs.BarText.text);
         return fire;
     }

@@ -86,9 +86,10 @@ public class MapTests
     public void MiniMapArrowTurnsAgainstThePlayersHeadingOverItsGroupAndTheRadiusIsTheSmallerHalfSide()
     {
         using var s = new Scene();
-        var group = T4.Ui<MarkerGroup>("Markers", T4.Ui<MapCanvasController>("MiniMap"));
+        var map = T4.Ui<MapCanvasController>("MiniMap");
+        var group = T4.Ui<MarkerGroup>("Markers", map);
         group.MarkerGroupRect.localEulerAngles = new Vector3(0, 0, 30);
-        var arrow = T4.Ui<Image>("Arrow", group).gameObject.AddComponent<MapArrow>();
+        var arrow = map.mapArrow = T4.Ui<Image>("Arrow", group).gameObject.AddComponent<MapArrow>();
         Run(1);
         Assert.Equal(30, arrow.transform.eulerAngles.z, 1);
         MapCanvasController.Instance.Initialize(s.Player.transform);

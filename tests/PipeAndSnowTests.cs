@@ -67,9 +67,7 @@ public class PipeAndSnowTests
     {
         GameObject area = new GameObject("SnowArea");
         area.AddComponent<MeshRenderer>().material.mainTexture = snow = Snow(64);
-        s.Tutorial.FillBarFlies = Scene.Ui("FillBarFlies");
-        (bar = s.Tutorial.FillBarFlies.AddComponent<Image>()).fillAmount = 0.5f;
-        s.Tutorial.FillBarFlies.SetActive(false);
+        (bar = s.Tutorial.FillBarFlies.GetComponent<Image>()).fillAmount = 0.5f;
         CleanSnow clean = Scene.Add<CleanSnow>("SnowPile");
         clean.snowEffect = Scene.Child(clean.gameObject, "SnowFx").AddComponent<ParticleSystem>();
         clean.cleanerTool = Scene.Child(s.Player, "ShovelTip").AddComponent<CleanerTool>();

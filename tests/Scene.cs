@@ -46,9 +46,11 @@ public class Scene : IDisposable
 
         GameObject managers = new GameObject("Managers");
         Tutorial = managers.AddComponent<TutorialManager>();
-        Tutorial.Dialog = Ui("Dialog");
+        foreach (FieldInfo f in typeof(TutorialManager).GetFields()) if (f.FieldType == typeof(GameObject)) f.SetValue(Tutorial, Ui(f.Name));
         Tutorial.DialogText = Child(Child(Tutorial.Dialog, "Box"), "Text").AddComponent<Text>();
         Tutorial.Dialog.SetActive(false);
+        Tutorial.FillBarFlies.AddComponent<Image>();
+        Tutorial.FillBarFlies.SetActive(false);
         Objectives = managers.AddComponent<ObjectiveManager>();
         Objectives.Objective = Ui("Objective");
         Objectives.ObjectiveText = Objectives.Objective.AddComponent<Text>();
@@ -64,6 +66,9 @@ public class Scene : IDisposable
         managers.AddComponent<GAManager>();
         Menu = managers.AddComponent<MenuItemInteraction>();
         managers.AddComponent<EventSystem>();
+        GameObject marker = new GameObject("Marker");
+        marker.SetActive(false);
+        new GameObject("Level").AddComponent<LevelTargets>().targets = new[] { marker };
 
         Camera = new GameObject("Main Camera") { tag = "MainCamera" };
         Camera.AddComponent<Camera>();

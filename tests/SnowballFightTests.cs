@@ -22,7 +22,6 @@ public class SnowballFightTests
         s.Refs.walkButton.AddComponent<ETCButton>();
         s.Tutorial.DuckTutorial = Scene.Ui("DuckTutorial");
         s.Tutorial.ThrowBallTutorial = Scene.Ui("ThrowTutorial");
-        new GameObject("Targets").AddComponent<LevelTargets>();
         var f = Scene.Add<StartSnowballFight>("FightStart", new Vector3(2, 0, 3));
         f.gameObject.AddComponent<BoxCollider>();
         GameObject snowPlayer = Scene.Child(s.Player, "SnowPlayer");

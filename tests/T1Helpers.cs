@@ -17,13 +17,12 @@ static class T1
         return go;
     }
 
-    // The level's component with one target marker.
+    // The level's component, beside the scene's LevelTargets and its one target marker.
     public static T Level<T>(out GameObject marker) where T : Component
     {
-        T level = Scene.Add<T>("Level");
-        marker = Off("Marker");
-        level.gameObject.AddComponent<LevelTargets>().targets = new[] { marker };
-        return level;
+        LevelTargets targets = Object.FindObjectOfType<LevelTargets>();
+        marker = targets.targets[0];
+        return targets.gameObject.AddComponent<T>();
     }
 
     public static bool Near(Vector3 a, Vector3 b) => Vector3.Distance(a, b) < 1e-3f;
