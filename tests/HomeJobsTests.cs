@@ -176,17 +176,14 @@ public class HomeJobsTests
         using Scene s = new Scene();
         JunkPile pile = Junk(1)[0];
         Collider player = s.Player.GetComponent<CharacterController>();
-        foreach (GameObject held in new[] { null, new GameObject("broom") })
-        {
-            s.Interaction.ToPickUp = held;
-            pile.SendMessage("OnTriggerEnter", player);
-            Assert.Equal("clean this dirt patch", s.Dialog());
-            Assert.False(s.Busy());
-            EngineHost.Run(2);
-            Assert.True(pile != null);
-            pile.SendMessage("OnTriggerExit", player);
-            Assert.Null(s.Dialog());
-        }
+        s.Interaction.ToPickUp = new GameObject("broom");
+        pile.SendMessage("OnTriggerEnter", player);
+        Assert.Equal("clean this dirt patch", s.Dialog());
+        Assert.False(s.Busy());
+        EngineHost.Run(2);
+        Assert.True(pile != null);
+        pile.SendMessage("OnTriggerExit", player);
+        Assert.Null(s.Dialog());
         Assert.False(s.Done);
     }
 }

@@ -1,17 +1,10 @@
 using UnityEngine;
 using Xunit;
+using static T3;
 
 // Jobs 11 (place the gifts), 12 (hide mom's book), 13 (neighbour's boxes).
 public class HomeTasksTests
 {
-    static GameObject Go(string name, float x, float z, bool active = true)
-    {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, 0, z);
-        go.SetActive(active);
-        return go;
-    }
-
     [Fact]
     public void FiveGiftsDroppedOnTheirTargetsCompleteTheTask()
     {
@@ -22,8 +15,8 @@ public class HomeTasksTests
             m.targets = new GameObject[5];
             for (int i = 0; i < 5; i++)
             {
-                Scene.Child(m.items[i] = Go("Gift" + i, i, 0), "Glow").SetActive(false);
-                Scene.Child(m.targets[i] = Go("Target" + i, i, 5), "Mark").SetActive(false);
+                m.items[i] = Obj("Gift" + i, i, 0, true, "Glow");
+                m.targets[i] = Obj("Target" + i, i, 5, true, "Mark");
             }
             m.items[0].tag = "PickupItem";
             s.Refs.PickUp.SetActive(false);
@@ -31,7 +24,7 @@ public class HomeTasksTests
             for (int i = 0; i < 5; i++)
             {
                 GameObject mark = m.targets[i].transform.GetChild(0).gameObject;
-                s.Player.SendMessage("OnTriggerEnter", m.items[i].AddComponent<BoxCollider>());
+                s.Player.SendMessage("OnTriggerEnter", m.items[i].GetComponent<Collider>());
                 Assert.True(s.Refs.PickUp.activeSelf);
                 s.Press("pickup", s.Refs.PickUp);
                 Assert.True(s.Interaction.ToPickUp == m.items[i] && m.items[i].transform.parent == s.Player.transform.Find("RightHand"));
@@ -51,7 +44,7 @@ public class HomeTasksTests
         var m = Scene.Add<Level12aManager>("Level12a");
         m.Mom = new GameObject("Mom").AddComponent<Animator>();
         m.book = new GameObject("Book");
-        m.bookInHand = Go("BookInHand", 0, 0, false);
+        m.bookInHand = Obj("BookInHand", 0, 0, false);
         EngineHost.Frame();
         return m;
     }
@@ -100,14 +93,14 @@ public class HomeTasksTests
             nc.DropPos = new Transform[3];
             for (int i = 0; i < 3; i++)
             {
-                shift.Boxes[i] = Go("Box" + i, 0, 0);
-                shift.drops[i] = Go("Drop" + i, -5, i, false);
-                shift.glows[i] = Go("Glow" + i, 0, 0);
-                Scene.Child(nc.boxes[i] = Go("NeighborBox" + i, 3, i), "LHand");
+                shift.Boxes[i] = Obj("Box" + i, 0, 0);
+                shift.drops[i] = Obj("Drop" + i, -5, i, false);
+                shift.glows[i] = Obj("Glow" + i, 0, 0);
+                Scene.Child(nc.boxes[i] = Obj("NeighborBox" + i, 3, i), "LHand");
                 Scene.Child(nc.boxes[i], "RHand");
-                nc.DropPos[i] = Go("NeighborDrop" + i, 8, i).transform;
+                nc.DropPos[i] = Obj("NeighborDrop" + i, 8, i).transform;
             }
-            nc.finalPos = Go("Final", 0, -4).transform;
+            nc.finalPos = Obj("Final", 0, -4).transform;
             nc.boxHoldPos = Scene.Child(n, "Hold").transform;
             EngineHost.Frame();
             for (int i = 0; i < 3; i++)

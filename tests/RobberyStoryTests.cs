@@ -111,22 +111,15 @@ public class RobberyStoryTests
         Assert.True(Vector3.Distance(was, rob.Thief.transform.position) > 1);
     }
 
-    static Text Speech(string name)
-    {
-        GameObject go = Scene.Ui(name);
-        go.SetActive(false);
-        return go.AddComponent<Text>();
-    }
-
     [Fact]
     public void ThiefCaughtCallAndStationDialogsRunInOrderAndCompleteTheTask()
     {
         using Scene s = new Scene();
         ETCButton walk = s.Refs.walkButton.AddComponent<ETCButton>();
         Level10_TheifCaught tc = Level<Level10_TheifCaught>(out GameObject marker);
-        tc.DadSpeech = (tc.DadText = Speech("Dad")).gameObject;
-        tc.PolicemanSpeech = (tc.PolicemanText = Speech("Policeman")).gameObject;
-        tc.FinalSpeech = (tc.FinalText = Speech("Final")).gameObject;
+        tc.DadSpeech = (tc.DadText = T4.Ui<Text>("Dad")).gameObject;
+        tc.PolicemanSpeech = (tc.PolicemanText = T4.Ui<Text>("Policeman")).gameObject;
+        tc.FinalSpeech = (tc.FinalText = T4.Ui<Text>("Final")).gameObject;
         tc.camerasToDisable = new GameObject("PhoneCams");
         tc.glow = Off("Glow");
         tc.initPos = At("Init", 2);

@@ -27,9 +27,9 @@ static class T3
 
     public static Transform Cam => Object.FindObjectOfType<SmoothFollow>().target;
 
-    public static GameObject Walker(string name, float x)
+    public static GameObject Walker(string name, float x, float z = 0)
     {
-        GameObject go = Obj(name, x);
+        GameObject go = Obj(name, x, z);
         go.AddComponent<NavMeshAgent>();
         go.AddComponent<Animator>();
         return go;

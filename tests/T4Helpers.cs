@@ -9,7 +9,7 @@ static class T4
     public static void Set(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 
-    public static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 0.01f, actual.ToString());
+    public static void Near(Vector3 expected, Vector3 actual) => Assert.True(T1.Near(expected, actual), actual.ToString());
 
     // A UI object with a T, under parent when given.
     public static T Ui<T>(string name, Component parent = null) where T : Component

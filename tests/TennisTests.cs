@@ -5,8 +5,6 @@ using Xunit;
 // Job 20: tennis with mom.
 public class TennisTests
 {
-    static Text Label(string name) => Scene.Ui(name).AddComponent<Text>();
-
     static TennisPlayController Racket(string name, float z)
     {
         var racket = Scene.Add<TennisPlayController>(name, new Vector3(81, 0, z));
@@ -21,10 +19,10 @@ public class TennisTests
         s.Refs.GamePlayUI.AddComponent<Canvas>();
         var m = Scene.Add<TennisGameManager>("TennisManager");
         m.PlayerPosition = Scene.Add<Transform>("CourtSpot", new Vector3(81, 0, -63));
-        m.countText = Label("Count");
-        m.PlayerScore_Text = Label("PlayerScore");
-        m.NPCScore_Text = Label("NPCScore");
-        m.WinnerNext = Label("Winner");
+        m.countText = T4.Ui<Text>("Count");
+        m.PlayerScore_Text = T4.Ui<Text>("PlayerScore");
+        m.NPCScore_Text = T4.Ui<Text>("NPCScore");
+        m.WinnerNext = T4.Ui<Text>("Winner");
         m.ReStartPanel = Scene.Ui("RestartPanel");
         m.StartPanel = Scene.Ui("StartPanel");
         m.PlayUI = Scene.Ui("PlayUI");

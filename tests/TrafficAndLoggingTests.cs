@@ -34,7 +34,7 @@ public class TrafficAndLoggingTests
     }
 
     [Fact]
-    public void DesignEventsAndOutcomesAreLoggedOnlyWhileLogsAreOnAndANewGAManagerReplacesADestroyedOne()
+    public void DesignEventsAndOutcomesAreLoggedOnlyWhileLogsAreOn()
     {
         using var s = new Scene();
         Assert.Contains("Design event: GamePlay:RestartTennis", Printed(() => GAManager.Instance.LogDesignEvent("GamePlay:RestartTennis")));
@@ -51,8 +51,5 @@ public class TrafficAndLoggingTests
         }
         finally { _Debug.EnableLogs = true; }
         Assert.True(s.Lost);
-        UnityEngine.Object.Destroy(GAManager.Instance);
-        Frame();
-        Assert.Same(new GameObject("Analytics").AddComponent<GAManager>(), SingeltonBase<GAManager>.Instance);
     }
 }

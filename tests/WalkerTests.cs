@@ -1,29 +1,22 @@
 using UnityEngine;
 using Xunit;
 using static UnityEngine.EngineHost;
+using static T3;
 
 // Job 34: NPCs that walk up, fetch, follow or drive.
 public class WalkerTests
 {
-    static T Npc<T>(string name, float x, float z = 0) where T : Component
-    {
-        var npc = Scene.Add<T>(name, new Vector3(x, 0, z));
-        npc.gameObject.AddComponent<Animator>();
-        npc.gameObject.AddComponent<NavMeshAgent>();
-        return npc;
-    }
-
     [Fact]
     public void KidsWalkUpToSpeakOthersFollowOrStopRightAndTheCatFetchesTheBallEndingTheTask()
     {
         using var s = new Scene();
-        Npc<BookFind>("Girl", 10).Target = s.Player.transform;
+        Walker("Girl", 10).AddComponent<BookFind>().Target = s.Player.transform;
         Run(3);
         Assert.Equal("Can You find me History Book Father", s.Tutorial.DialogText.text);
 
-        var friend = Npc<NPC_Follow_Level5>("Friend", 0, -20);
+        var friend = Walker("Friend", 0, -20).AddComponent<NPC_Follow_Level5>();
         (friend.target, friend.follow) = (s.Player.transform, true);
-        var walker = Npc<MoveAtPath>("Walker", 0);
+        var walker = Walker("Walker", 0).AddComponent<MoveAtPath>();
         (walker.path, walker.speed, walker.enableMove) = (new[] { Scene.Add<Transform>("A", new Vector3(2, 0, 0)), Scene.Add<Transform>("B", new Vector3(2, 0, 2)) }, 2, true);
         new GameObject("Level").AddComponent<Level18Manager>();
         var bus = Scene.Add<BussMove>("Bus", new Vector3(50, 0, 0));
@@ -37,7 +30,7 @@ public class WalkerTests
         Assert.Equal(8, bus.transform.position.z, 1);
         Assert.False(bus.kids[0].activeSelf || !bus.wheel[0].move);
 
-        var stopper = Npc<TriggerEnterScript>("Stopper", 0);
+        var stopper = Walker("Stopper", 0).AddComponent<TriggerEnterScript>();
         stopper.SendMessage("OnTriggerEnter", Scene.Add<BoxCollider>("ParkPointAndTrigger2"));
         Assert.False(stopper.GetComponent<NavMeshAgent>().enabled);
         var deer = Scene.Add<Rigidbody>("Deer");
@@ -48,7 +41,7 @@ public class WalkerTests
 
         new GameObject("Garden").AddComponent<PlayTask>();
         var ball = Scene.Add<Rigidbody>("Ball", new Vector3(0, 0, 6));
-        var cat = Npc<CatBallTask>("Cat", 8);
+        var cat = Walker("Cat", 8).AddComponent<CatBallTask>();
         (ball.useGravity, cat.Target, cat.Player, cat.active) = (false, ball.transform, s.Player.transform, true);
         cat.catMout = Scene.Child(cat.gameObject, "Mouth").transform;
         Run(2.5f);
