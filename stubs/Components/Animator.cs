@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum HumanBodyBones { Hips, LeftUpperLeg, RightUpperLeg, LeftLowerLeg, RightLowerLeg, LeftFoot, RightFoot, Spine, Chest, Neck, Head, LeftShoulder, RightShoulder, LeftUpperArm, RightUpperArm, LeftLowerArm, RightLowerArm, LeftHand, RightHand }
+    public enum HumanBodyBones { Hips }
 
-    public enum AvatarIKGoal { LeftFoot, RightFoot, LeftHand, RightHand }
+    public enum AvatarIKGoal { LeftHand, RightHand }
 
     public class RuntimeAnimatorController : Object { }
 
@@ -15,12 +15,10 @@ namespace UnityEngine
     {
         public int fullPathHash { get; internal set; }
         public float normalizedTime { get; internal set; }
-        public bool IsName(string name) { return Animator.StringToHash(name) == fullPathHash; }
     }
 
     public class StateMachineBehaviour : Object
     {
-        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
     }
 
@@ -39,13 +37,6 @@ namespace UnityEngine
         Quaternion[] ikRotations = new Quaternion[4];
         float[] ikPositionWeights = new float[4], ikRotationWeights = new float[4];
 
-        public static int StringToHash(string name)
-        {
-            int h = 17;
-            foreach (char c in name) h = h * 31 + c;
-            return h;
-        }
-
         public void SetFloat(string name, float value)
         {
             if (GetFloat(name) == value) return;
@@ -63,7 +54,6 @@ namespace UnityEngine
         public void SetTrigger(string name) { SetBool(name, true); }
         public void ResetTrigger(string name) { SetBool(name, false); }
 
-        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { Play(StringToHash(stateName), layer, normalizedTime); }
         public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
             states[layer < 0 ? 0 : layer] = stateNameHash;

@@ -9,9 +9,6 @@ namespace UnityEngine
         Vector3 target;
         bool hasPath, stopped;
 
-        public Vector3 destination { get { return target; } set { SetDestination(value); } }
-        public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0f; } }
-
         public bool SetDestination(Vector3 target)
         {
             this.target = target;

@@ -29,7 +29,6 @@ namespace UnityEngine
     {
         public Texture mainTexture;
         public Vector2 mainTextureOffset;
-        public Color color = new Color(1f, 1f, 1f, 1f);
     }
 
     public class Texture : Object

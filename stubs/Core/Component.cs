@@ -1,5 +1,4 @@
 // Stand-in for the engine's Component, Behaviour and MonoBehaviour: plain versions written from what src/ calls.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -13,14 +12,11 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
-        public Component GetComponent(string type) => gameObject.GetComponent(type);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
         public bool CompareTag(string tag) => gameObject.tag == tag;
-        public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, null, options);
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(methodName, value, options);
 
         // Hooks for the other stand-in components, run by the frame loop.
@@ -42,7 +38,6 @@ namespace UnityEngine
                 if (awoken && !destroyed && this is MonoBehaviour && gameObject.activeInHierarchy) EngineHost.Message(this, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled => _enabled && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -56,30 +51,16 @@ namespace UnityEngine
             foreach (var i in EngineHost.invokes.ToArray())
                 if (ReferenceEquals(i.target, this) && (methodName == null || i.method == methodName)) EngineHost.Cancel(i);
         }
-        public bool IsInvoking() => IsInvoking(null);
-        public bool IsInvoking(string methodName) => EngineHost.invokes.Exists(i => ReferenceEquals(i.target, this) && (methodName == null || i.method == methodName));
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            EngineHost.Call(this, methodName, null, false, out object r);
-            Coroutine c = r is IEnumerator e ? StartCoroutine(e) : null;
-            if (c != null) c.methodName = methodName;
-            return c;
-        }
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (!gameObject.activeInHierarchy) { Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!"); return null; }
-            var c = new Coroutine { owner = this, routine = routine };
+            var c = new Coroutine { owner = this };
             c.stack.Push(routine);
             EngineHost.coroutines.Add(c);
             EngineHost.Step(c);
             return c;
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) EngineHost.Stop(routine); }
-        public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in EngineHost.coroutines.ToArray()) if (ReferenceEquals(c.owner, this) && ReferenceEquals(c.routine, routine)) EngineHost.Stop(c); }
-        public void StopCoroutine(string methodName) { foreach (Coroutine c in EngineHost.coroutines.ToArray()) if (ReferenceEquals(c.owner, this) && c.methodName == methodName) EngineHost.Stop(c); }
         public void StopAllCoroutines() { foreach (Coroutine c in EngineHost.coroutines.ToArray()) if (ReferenceEquals(c.owner, this)) EngineHost.Stop(c); }
-
-        public static void print(object message) => Debug.Log(message);
     }
 }

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum PrimitiveType { Cube }
+    public enum SendMessageOptions { RequireReceiver }
 
     public sealed class GameObject : Object
     {
@@ -16,7 +16,6 @@ namespace UnityEngine
         public int layer { get; set; }
         public bool activeSelf { get; internal set; } = true;
 
-        public GameObject() : this("New Game Object", true) { }
         public GameObject(string name) : this(name, true) { }
         public GameObject(string name, params Type[] components) : this(name, true) { foreach (Type t in components) AddComponent(t); }
         internal GameObject(string name, bool inScene)
@@ -40,7 +39,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { foreach (Component c in components) if (c is T t) return t; return default(T); }
         public Component GetComponent(Type type) { foreach (Component c in components) if (type.IsInstanceOfType(c)) return c; return null; }
-        public Component GetComponent(string type) { foreach (Component c in components) if (c.GetType().Name == type) return c; return null; }
         public T[] GetComponents<T>() { var r = new List<T>(); foreach (Component c in components) if (c is T t) r.Add(t); return r.ToArray(); }
 
         public T GetComponentInChildren<T>(bool includeInactive = false) { var a = GetComponentsInChildren<T>(includeInactive); return a.Length > 0 ? a[0] : default(T); }
@@ -62,7 +60,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                foreach (Type req in new[] { rc.m_Type0 })
                     if (req == typeof(RectTransform)) MakeRectTransform();
                     else if (req != null && !req.IsAbstract && !req.IsInterface && GetComponent(req) == null) AddComponent(req);
             if (typeof(Transform).IsAssignableFrom(type))
@@ -93,7 +91,6 @@ namespace UnityEngine
             transform = rt;
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             foreach (Component c in components.ToArray())
@@ -124,8 +121,6 @@ namespace UnityEngine
             var go = new GameObject(type.ToString());
             go.AddComponent<MeshRenderer>();
             if (type == PrimitiveType.Cube) go.AddComponent<BoxCollider>();
-            else if (type == PrimitiveType.Sphere) go.AddComponent<SphereCollider>();
-            else if (type == PrimitiveType.Capsule || type == PrimitiveType.Cylinder) go.AddComponent<CapsuleCollider>();
             return go;
         }
     }

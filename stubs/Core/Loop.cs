@@ -10,21 +10,16 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float unscaledTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1;
         public static int frameCount { get; internal set; }
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class Coroutine : YieldInstruction
+    public sealed class WaitForSeconds { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
         internal float until;
@@ -71,7 +66,6 @@ namespace UnityEngine
                 }
 
             Time.unscaledDeltaTime = deltaTime;
-            Time.unscaledTime += deltaTime;
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
 
@@ -123,7 +117,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToArray()) if (go.transform.parentRef is null) DestroyNow(go);
             objects.Clear(); invokes.Clear(); coroutines.Clear(); pendingDestroy.Clear(); Errors.Clear(); Resources.cache.Clear();
-            Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = 0;
+            Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0;
             Time.fixedDeltaTime = 0.02f; Time.timeScale = 1; Time.frameCount = 0;
         }
 

@@ -14,7 +14,6 @@ namespace UnityEngine
         string _name = "";
 
         public virtual string name { get { return _name; } set { _name = value; } }
-        public int GetInstanceID() => id;
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
@@ -25,8 +24,6 @@ namespace UnityEngine
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object obj, float t = 0) { if (!IsNull(obj)) EngineHost.pendingDestroy.Add((obj, Time.time + t)); }
-        public static void DestroyImmediate(Object obj) => EngineHost.DestroyNow(obj);
-        public static void DontDestroyOnLoad(Object target) { }
 
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static T[] FindObjectsOfType<T>() where T : Object { var a = FindObjectsOfType(typeof(T)); var r = new T[a.Length]; Array.Copy(a, r, a.Length); return r; }
@@ -45,11 +42,9 @@ namespace UnityEngine
 
         // Instantiate: a deep copy of the hierarchy; references into the copied hierarchy point at the copies.
         public static Object Instantiate(Object original) => Copy(original, null, false, false, default, default);
-        public static Object Instantiate(Object original, Transform parent) => Copy(original, parent, true, false, default, default);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Copy(original, null, false, true, position, rotation);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Copy(original, parent, true, true, position, rotation);
         public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Instantiate((Object)original, position, rotation, parent);
 

@@ -9,15 +9,7 @@ namespace UnityEngine
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
 
         public Vector3 direction { get => dir; set => dir = value.normalized; }
-        public Vector3 GetPoint(float distance) => origin + dir * distance;
-        public override string ToString() => "Origin: " + origin + ", Dir: " + dir;
     }
 
-    public struct RaycastHit
-    {
-        public Vector3 point { get; set; }
-        public float distance { get; set; }
-        public Collider collider { get; set; }
-        public Transform transform => collider != null ? collider.transform : null;
-    }
+    public struct RaycastHit { }
 }

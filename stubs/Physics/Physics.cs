@@ -13,7 +13,7 @@ namespace UnityEngine
             SphereCastAll(ray.origin, radius, ray.direction, maxDistance, layerMask);
 
         // The swept sphere against each enabled collider's world box grown by the radius; a collider
-        // the sphere already touches at the start is hit at distance 0 with point zero.
+        // the sphere already touches at the start is hit.
         public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
         {
             Vector3 d = direction.normalized;
@@ -35,9 +35,7 @@ namespace UnityEngine
                     miss = t0 > t1;
                 }
                 if (miss) continue;
-                Vector3 p = origin + d * t0;
-                Vector3 q = new Vector3(Mathf.Clamp(p.x, min.x, max.x), Mathf.Clamp(p.y, min.y, max.y), Mathf.Clamp(p.z, min.z, max.z));
-                hits.Add(new RaycastHit { collider = c, distance = t0, point = t0 > 0 ? q : Vector3.zero });
+                hits.Add(new RaycastHit());
             }
             return hits.ToArray();
         }

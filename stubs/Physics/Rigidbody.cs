@@ -6,7 +6,6 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public float mass { get; set; } = 1;
         public Vector3 centerOfMass { get; set; }
 
         public Vector3 position

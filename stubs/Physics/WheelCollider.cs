@@ -6,7 +6,6 @@ namespace UnityEngine
         public float motorTorque { get; set; }
         public float brakeTorque { get; set; }
         public float steerAngle { get; set; }
-        public float radius { get; set; } = 0.5f;
         // Nothing spins the wheel here; the host may set rpm.
         public float rpm { get; set; }
 

@@ -1,7 +1,7 @@
 // Stand-in for the engine's Canvas and CanvasGroup: a plain version written from what src/ calls.
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public enum RenderMode { ScreenSpaceOverlay, WorldSpace }
 
     [RequireComponent(typeof(RectTransform))]
     public class Canvas : Behaviour

@@ -20,14 +20,9 @@ namespace UnityEngine.EventSystems
         public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
     }
 
-    public class BaseEventData
+    public class PointerEventData
     {
-        public BaseEventData(EventSystem eventSystem) { }
-    }
-
-    public class PointerEventData : BaseEventData
-    {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+        public PointerEventData(EventSystem eventSystem) { }
     }
 
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }

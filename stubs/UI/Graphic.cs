@@ -38,14 +38,12 @@ namespace UnityEngine.UI
         }
     }
 
-    public class MaskableGraphic : Graphic { }
-
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         public virtual string text { get; set; } = "";
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         float fill = 1f;
         public Sprite sprite { get; set; }
