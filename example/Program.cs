@@ -50,6 +50,7 @@ static class Program
         quest.levelCompletePanel = Make("LevelComplete", hud.transform);
         quest.levelCompletePanel.SetActive(false);
         managers.AddComponent<AudioSource>();
+        managers.AddComponent<AudioSource>();
         managers.AddComponent<SoundManager>();
         managers.AddComponent<GAManager>();
         MenuItemInteraction menu = managers.AddComponent<MenuItemInteraction>();
