@@ -24,12 +24,13 @@ public class MapTests
             T4.Near(at, marker.anchoredPosition);
         }
         m.distance = 0;
-        foreach (var p in new[] { new Vector3(2, 20, 10), new Vector3(-1, -20, 10), new Vector3(30, 1, 10), new Vector3(-30, -2, 10), new Vector3(30, 20, 10) })
+        // At depth 10 (60 degree view, 1280x720 screen) x maps to 400 x / (10 tan 30 * 16 / 9) and y to 300 y / (10 tan 30).
+        foreach (var (p, at) in new[] { (new Vector3(2, 20, 10), new Vector2(77.9423f, -60)), (new Vector3(-1, -20, 10), new Vector2(-38.9711f, -60)),
+            (new Vector3(30, 1, 10), new Vector2(-38.9711f, 51.9615f)), (new Vector3(-30, -2, 10), new Vector2(-38.9711f, -103.9230f)), (new Vector3(30, 20, 10), new Vector2(-38.9711f, -103.9230f)) })
         {
-            Vector3 v = Camera.main.WorldToViewportPoint(p), before = marker.anchoredPosition;
             t.position = p;
             Frame();
-            T4.Near(new Vector2(v.x > 0 && v.x < 1 ? v.x * 800 - 400 : before.x, v.y > 0 && v.y < 1 ? v.y * 600 - 300 : before.y), marker.anchoredPosition);
+            T4.Near(at, marker.anchoredPosition);
         }
         t.position = new Vector3(0, 0, 10);
         canvas.renderMode = RenderMode.WorldSpace;

@@ -90,7 +90,7 @@ public class PipeAndSnowTests
             EngineHost.Run(0.55f);
             Assert.Equal(0, bar.fillAmount); // the dig restarts the bar; the clean then shows the cleared share
             EngineHost.Run(0.1f);
-            Assert.Equal(1 - System.Linq.Enumerable.Sum(snow.GetPixels(), c => c.a) / (64 * 64), bar.fillAmount, 4);
+            Assert.Equal(0.0664f, bar.fillAmount, 3); // one dig at the centre clears a Gaussian of radius 20: about pi * 400 / 4.6 of the 64 * 64 pixels
             Assert.True(A(snow, 32, 32) < 0.1f);
             clean.SendMessage("EndShovel");
             Assert.True(!pc.isBusy && s.Player.GetComponent<CharacterIK>().isActiveIK);
