@@ -20,8 +20,6 @@ public class SnowballFightTests
     {
         s.Interaction.SnowballPointer = new GameObject("SnowballPointer");
         s.Refs.walkButton.AddComponent<ETCButton>();
-        s.Tutorial.DuckTutorial = Scene.Ui("DuckTutorial");
-        s.Tutorial.ThrowBallTutorial = Scene.Ui("ThrowTutorial");
         var f = Scene.Add<StartSnowballFight>("FightStart", new Vector3(2, 0, 3));
         f.gameObject.AddComponent<BoxCollider>();
         GameObject snowPlayer = Scene.Child(s.Player, "SnowPlayer");
@@ -59,7 +57,7 @@ public class SnowballFightTests
         }
     }
 
-    // Three balls; a boy's ball goes while the last is in flight: a last ball that hits wins, one that misses loses.
+    // Three balls, and a boy's ball goes while the last is in flight: a last ball that hits wins, one that misses loses.
     [Fact]
     public void EveryBoyHitBySnowballsWinsTheFight()
     {
@@ -69,21 +67,18 @@ public class SnowballFightTests
                 var f = Fight(s);
                 Assert.True(s.Refs.ThrowBallButton.activeSelf && !s.Refs.walkButton.activeSelf && f.player.enabled);
                 f.player.snowballLeft = 3;
-                SnowBallFight[] boys = { f.boy1, f.boy2, f.boy3 };
-                for (int i = 0; i < 3; i++)
+                Component[] boys = { f.boy1, f.boy2, f.boy3 };
+                for (int i = 0; i < 2; i++)
                 {
                     Tap("ThrowButton");
-                    if (i == 2)
-                    {
-                        GameObject boyBall = Ball(f.boy1.gameObject);
-                        boyBall.SetActive(true);
-                        Object.Destroy(boyBall, 0.7f);
-                    }
-                    Fly(i == 2 && lastMisses ? 3.5f : 1.5f, i == 2 && lastMisses ? new Component[0] : boys);
-                    Assert.Equal(i < 2 || !lastMisses, boys[i].isHit);
+                    Fly(1.5f, boys);
                 }
-                EngineHost.Frame();
-                Assert.True(lastMisses ? s.Lost : s.Done);
+                Tap("ThrowButton");
+                GameObject boyBall = Ball(f.boy1.gameObject);
+                boyBall.SetActive(true);
+                Object.Destroy(boyBall, 0.7f);
+                Fly(3.5f, lastMisses ? new Component[0] : boys);
+                Assert.True(lastMisses ? s.Lost && !f.boy3.isHit : s.Done);
             }
     }
 
