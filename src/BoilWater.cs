@@ -17,7 +17,7 @@ public class BoilWater : MonoBehaviour
         GameObject.FindWithTag("Player").GetComponent<PlayerController>().isBusy = true;
         GameObject.FindWithTag("Player").GetComponent<Animator>().SetFloat("motion", 0);
         window.tag = "Untagged";
-        window.GetComponent<BoxCollider>();
+        window.GetComponent<BoxCollider>().enabled = false;
         SingletonForScripts<References>.Instance.ShowHideButton(ButtonType.PickupButton, false);
         FindObjectOfType<Level7Manager>().Door.SetActive(true);
         if (OnDropped != null)
@@ -50,7 +50,7 @@ public class BoilWater : MonoBehaviour
     private void setTimer()
     {
         time++;
-        timer.text = "00:" + time.ToString();
+        timer.text = "00:" + time.ToString("00");
         if (time < 30)
         {
             Invoke("setTimer", 1);

@@ -130,7 +130,7 @@ public class CarController : MonoBehaviour {
                 ApplyLocalPositionToVisuals(axleInfo.leftWheel.collider);
                 ApplyLocalPositionToVisuals(axleInfo.rightWheel.collider);
             
-                axleInfo.leftWheel.mesh.Rotate(axleInfo.rightWheel.collider.rpm/60f*360f*Time.deltaTime,0f,0f);
+                axleInfo.leftWheel.mesh.Rotate(axleInfo.leftWheel.collider.rpm/60f*360f*Time.deltaTime,0f,0f);
                 axleInfo.rightWheel.mesh.Rotate(axleInfo.rightWheel.collider.rpm / 60f * 360f * Time.deltaTime, 0f, 0f);
            
         }

@@ -50,9 +50,9 @@ public class ChatPanel : MonoBehaviour
         switch (set)
         {
             case PositionSet.left:
-                return new Vector3(_object.position.x, _object.position.y + distance, _object.position.z);
+                return new Vector3(_object.position.x - distance, _object.position.y, _object.position.z);
             case PositionSet.right:
-                return new Vector3(_object.position.x , _object.position.y +distance , _object.position.z );
+                return new Vector3(_object.position.x + distance, _object.position.y, _object.position.z );
             case PositionSet.up:
                 return new Vector3(_object.position.x, _object.position.y + distance, _object.position.z);
             case PositionSet.down:

@@ -60,7 +60,7 @@ public class CleanSnow : MonoBehaviour
     void StopSnowParticle()
     {
         snowEffectNew.Stop();
-        Destroy(snowEffectNew);
+        Destroy(snowEffectNew.gameObject);
     }
     void Clean()
     {

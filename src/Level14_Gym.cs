@@ -96,7 +96,7 @@ public class Level14_Gym : MonoBehaviour {
 		lifting=false;
 		weights.localPosition=initPosWeight;
 		FindObjectOfType<PlayerController>().isBusy=false;
-		FindObjectOfType<Animator>().SetFloat("motion",0);
+		anim.SetFloat("motion",0);
 		FindObjectOfType<SmoothFollow>().target = playerCam;
 		FindObjectOfType<SmoothFollow>().protectFromWall.enableYaxis=true;
 		SingletonForScripts <References>.Instance.GamePlayUI.SetActive(true);

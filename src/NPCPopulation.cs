@@ -46,7 +46,7 @@ public class NPCPopulation : MonoBehaviour
         Vector3 position = transform.position + new Vector3(randomX, 0, randomZ);
 
         position.x = Mathf.Clamp(position.x, xLimmits.x, xLimmits.y);
-        position.y = Mathf.Clamp(position.y, yLimmits.x, yLimmits.y);
+        position.z = Mathf.Clamp(position.z, yLimmits.x, yLimmits.y);
 
         if (agent)
         {
@@ -62,7 +62,7 @@ public class NPCPopulation : MonoBehaviour
         // Cancels both MoveTowardTarget and CustomUpdate.
         CancelInvoke();
         if (agent && agent.enabled) agent.Stop();
-        agent.enabled = false;
+        if (agent) agent.enabled = false;
         if (anim) anim.enabled = false;
     }
 

@@ -109,7 +109,7 @@ public class prepare_cake_try : MonoBehaviour {
 	{
 		Debug.Log("time started");
 		 time += 1;
-		timer.text = "00:" + time;
+		timer.text = "00:" + time.ToString("00");
 		if(time < 30)
 			Invoke("startTimer", 1);
 		else

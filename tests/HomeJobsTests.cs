@@ -93,7 +93,7 @@ public class HomeJobsTests
         BoilWater stove = Scene.Add<BoilWater>("Stove");
         stove.FireSmoke = Off("FireSmoke");
         stove.WaterJug = Off("WaterJug");
-        stove.window = new GameObject("Window");
+        stove.window = new GameObject("Window", typeof(BoxCollider));
         stove.addedWater = water;
         s.Refs.DigitalClockSprite.SetActive(false);
         EngineHost.Frame();

@@ -20,6 +20,7 @@ public class PopulationTests
             npc.AddComponent<NavMeshAgent>();
             T4.Set(npc.AddComponent<NPCPopulation>(), "moveRadious", 10f);
             npc.GetComponent<NPCPopulation>().xLimmits = new Vector2(-5, 5);
+            npc.GetComponent<NPCPopulation>().yLimmits = new Vector2(2, 6);
             Scene.Child(npc, "Flag");
             return new PopulationObject { NPC = npc, Frequency = f };
         }).ToArray();
@@ -39,12 +40,18 @@ public class PopulationTests
         Vector3 start = npc.transform.position;
         npc.EnableNPC();
         Run(3.3f);
-        Assert.True(Mathf.Abs(flag.position.x) <= 5 && Mathf.Abs(flag.position.z - start.z) <= 10);
+        Assert.True(Mathf.Abs(flag.position.x) <= 5 && flag.position.z >= 2 && flag.position.z <= 6);
         Assert.True(Vector3.Distance(npc.transform.position, flag.position) < Vector3.Distance(start, flag.position) - 0.5f);
         npc.DisableNPC();
         var stopped = (npc.transform.position, flag.position);
         Run(30);
         Assert.Equal(stopped, (npc.transform.position, flag.position));
+        var lone = new GameObject("Lone", typeof(Animator));
+        Scene.Child(lone, "Flag");
+        lone.AddComponent<NPCPopulation>();
+        Run(0.1f);
+        lone.GetComponent<NPCPopulation>().DisableNPC();
+        Assert.False(lone.GetComponent<Animator>().enabled);
     }
 
     [Fact]

@@ -53,6 +53,7 @@ public class WireAndHomeworkTests
         {
             GameObject[] w1 = { Wire(270), Wire(270) }, w2 = { Wire(270) }, w3 = { Wire(270) }, w4 = { Wire(180) };
             handle_Connectivity h = Board(s, w1, w2, w3, w4);
+            GameObject route = Scene.Add<particle_move_along>("route").gameObject;
             Tap(w1[0]);
             Assert.False(h.house1);
             Tap(w1[1]);
@@ -68,6 +69,8 @@ public class WireAndHomeworkTests
             Assert.True(s.Done);
             Assert.Null(GameObject.Find("SparksElectrical") ?? GameObject.Find("Board"));
             Assert.False(h.effect_particles[0].particles.gameObject.activeSelf || GameObject.Find("spark").GetComponent<AudioSource>().enabled);
+            EngineHost.Run(1.5f);
+            Assert.False(route.activeSelf);
         }
     }
 
