@@ -46,7 +46,7 @@ public class CUSTOMIK : MonoBehaviour
         {
             time = _animator.GetCurrentAnimatorStateInfo(0).normalizedTime;
             transform.localScale = Vector3.Lerp(Vector3.one, Vector3.one * targetScale, time);
-            SpineTransform.transform.position = Vector3.Lerp(P1.transform.position, P2.transform.position, time); ;
+            SpineTransform.transform.position = Vector3.Lerp(P1.transform.position, P2.transform.position, time);
             transform.CopyTransform(LookDirection);
         }    
     }

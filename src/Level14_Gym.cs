@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 
 
@@ -24,8 +23,6 @@ public class Level14_Gym : MonoBehaviour {
 	
 	public bool lifting;
 	Vector3 initPosWeight;
-
-	static Dictionary<string,int> dy;
 
 	
 	// Use this for initialization

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -6,7 +5,6 @@ public class MenuItemInteraction : MonoBehaviour {
 
 	public GameObject PianoUi;
 	InteractionManager ItManager;
-	private static Dictionary<string, int> dj;
 
 	void OnEnable()
 	{
@@ -45,16 +43,16 @@ public class MenuItemInteraction : MonoBehaviour {
 				GameObject.FindWithTag("Player").GetComponent<HandPosition>().PickAnimate();
 				break;
 			case "help":
-				TalkingBehaviour p = GameObject.FindWithTag("Player").GetComponent<TalkingBehaviour>();
+				TalkingBehaviour helpTalk = GameObject.FindWithTag("Player").GetComponent<TalkingBehaviour>();
 				EventSystem.current.currentSelectedGameObject.SetActive(false);
-				p.Set_CurrentTalkType("help");
-				p.Talk_To_NPC();
+				helpTalk.Set_CurrentTalkType("help");
+				helpTalk.Talk_To_NPC();
 				break;
 			case "talk":
 
-				TalkingBehaviour pj = GameObject.FindWithTag("Player").GetComponent<TalkingBehaviour>();
-				pj.Set_CurrentTalkType("greet");
-				pj.Talk_To_NPC();
+				TalkingBehaviour greetTalk = GameObject.FindWithTag("Player").GetComponent<TalkingBehaviour>();
+				greetTalk.Set_CurrentTalkType("greet");
+				greetTalk.Talk_To_NPC();
 				break;
 
 			case "Run":
@@ -114,7 +112,7 @@ public class MenuItemInteraction : MonoBehaviour {
 		
 		SingletonForScripts<TutorialManager>.Instance.DialogBox(false, "HEY DAD! PLEASE HELP ME IN MY HOMEWORK");
 		GameObject.Find("GamePlayUI").SetActive(false);
-        GameObject tut = Instantiate(Resources.Load("VDAD2/outdoor_game")) as GameObject; 
+        Instantiate(Resources.Load("VDAD2/outdoor_game"));
 
     }
 	void ShowTennisDialog()
@@ -243,7 +241,7 @@ public class MenuItemInteraction : MonoBehaviour {
 		if (ItManager.ToUse.name.Contains("Excercise_") && FindObjectOfType<Level14_Gym>())
 		{
 			
-			Extentions.CopyTransform(GameObject.FindGameObjectWithTag("Player").transform, ItManager.ToUse.transform);
+			GameObject.FindGameObjectWithTag("Player").transform.CopyTransform(ItManager.ToUse.transform);
 			GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerController>().isBusy = true;
 			GameObject.FindGameObjectWithTag("Player").GetComponent<Animator>().SetFloat("motion", 0);
 			FindObjectOfType<Level14_Gym>().Excercise(ItManager.ToUse.name);

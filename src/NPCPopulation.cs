@@ -24,7 +24,7 @@ public class NPCPopulation : MonoBehaviour
     void Start()
     {
 
-        anim = GetComponent<Animator>() as Animator;
+        anim = GetComponent<Animator>();
         agent = GetComponent<NavMeshAgent>();
 
 
@@ -79,7 +79,7 @@ public class NPCPopulation : MonoBehaviour
             Invoke("MoveTowardTarget", 3f);
             InvokeRepeating("CustomUpdate", 0.1f, 0.1f);
 
-        };
+        }
     }
     void CustomUpdate()
     {

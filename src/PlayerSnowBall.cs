@@ -83,7 +83,7 @@ public class PlayerSnowBall : MonoBehaviour
     // A copy of the snowball rides in the thrower's hand for hold seconds, then flies to target in flight seconds.
     public static IEnumerator Throw(GameObject snowball, string owner, Vector3 target, float hold, float flight)
     {
-        GameObject ball = (GameObject)Instantiate(snowball, snowball.transform.position, snowball.transform.rotation, snowball.transform.parent);
+        GameObject ball = Instantiate(snowball, snowball.transform.position, snowball.transform.rotation, snowball.transform.parent);
         ball.name = owner + "Snowball(Clone)";
         ball.SetActive(true);
         Rigidbody rb = ball.GetComponent<Rigidbody>();
