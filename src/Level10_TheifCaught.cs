@@ -140,9 +140,9 @@ public class Level10_TheifCaught : MonoBehaviour {
 	}
 
 	void camSwitch(){
-		Camera x = Camera.main;
-		x.enabled=false;
-		x.enabled=true;
+		Camera cam = Camera.main;
+		cam.enabled=false;
+		cam.enabled=true;
 	}
 	
 	//On Reaching Police station

@@ -154,10 +154,10 @@ public class Level3_FixAntenna : MonoBehaviour {
 		if (rotatingLeft){
 			Antenna.eulerAngles += new Vector3(0,Time.deltaTime*-60,0);
 			float currentdegree=Vector3.Angle(Antenna.up,AntennaTarget.forward);
-			float x = (currentdegree)/180;
-			valueFilled = x;
-			SingletonForScripts <References>.Instance.SignalFillImage.fillAmount = x;
-			if (x > .96f ) {
+			float signal = (currentdegree)/180;
+			valueFilled = signal;
+			SingletonForScripts <References>.Instance.SignalFillImage.fillAmount = signal;
+			if (signal > .96f ) {
 					SingeltonBase<SoundManager>.Instance.StopLoopedSound();
 					rotatingLeft=false;
 				SingletonForScripts <References>.Instance.AntennaUI.SetActive(false);
@@ -168,10 +168,10 @@ public class Level3_FixAntenna : MonoBehaviour {
 		if (rotatingRight){
 			Antenna.eulerAngles += new Vector3(0,Time.deltaTime*60,0);
 			float currentdegree=Vector3.Angle(Antenna.up,AntennaTarget.forward);
-			float x = (currentdegree)/180;
-			valueFilled = x;
-			SingletonForScripts <References>.Instance.SignalFillImage.fillAmount = x;
-			if (x > .96f ) {
+			float signal = (currentdegree)/180;
+			valueFilled = signal;
+			SingletonForScripts <References>.Instance.SignalFillImage.fillAmount = signal;
+			if (signal > .96f ) {
 					SingeltonBase<SoundManager>.Instance.StopLoopedSound();
 					rotatingRight=false;
 				SingletonForScripts <References>.Instance.AntennaUI.SetActive(false);

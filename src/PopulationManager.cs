@@ -42,17 +42,17 @@ public class PopulationManager : MonoBehaviour
         List<PopulationObject> pool = new List<PopulationObject>(populationObject);
         for (int i = 0; i < populationCount; i++)
         {
-            PopulationObject tmp;
+            PopulationObject picked;
             // A single prefab skips the shares entirely.
             if (populationObject.Length == 1)
             {
-                tmp = populationObject[0];
+                picked = populationObject[0];
             }
             else
             {
                 int x = UnityEngine.Random.Range(0, objectsCount.Count);
                 objectsCount[x]--;
-                tmp = pool[x];
+                picked = pool[x];
                 if (objectsCount[x] <= 0)
                 {
                     objectsCount.RemoveAt(x);
@@ -60,7 +60,7 @@ public class PopulationManager : MonoBehaviour
                 }
             }
 
-            Instantiate(tmp.NPC, spawner.GetSpawnPosition(), Quaternion.identity);
+            Instantiate(picked.NPC, spawner.GetSpawnPosition(), Quaternion.identity);
         }
     }
 

@@ -121,22 +121,22 @@ public class SitInsideCar : MonoBehaviour
     OldAnimator = Player.GetComponent<Animator>().runtimeAnimatorController;
     Player.GetComponent<Animator>().runtimeAnimatorController = sitAnimator;
     DisableCharacterColliders(false);
-    CUSTOMIK cUSTOMIK = Player.GetComponent<CUSTOMIK>();
-    if (cUSTOMIK == null)
+    CUSTOMIK customIK = Player.GetComponent<CUSTOMIK>();
+    if (customIK == null)
     {
-      cUSTOMIK = Player.AddComponent<CUSTOMIK>();
+      customIK = Player.AddComponent<CUSTOMIK>();
     }
-    cUSTOMIK.P1 = carOutPos;
-    cUSTOMIK.P2 = carInPos;
-    cUSTOMIK.useDirection = true;
-    cUSTOMIK.targetScale = characterScaleInCar;
-    cUSTOMIK.sitInCar = true;
-    cUSTOMIK.LookDirection = carInPos;
-    cUSTOMIK.enabled = true;
+    customIK.P1 = carOutPos;
+    customIK.P2 = carInPos;
+    customIK.useDirection = true;
+    customIK.targetScale = characterScaleInCar;
+    customIK.sitInCar = true;
+    customIK.LookDirection = carInPos;
+    customIK.enabled = true;
     SmoothFollow smoothFollow = FindObjectOfType<SmoothFollow>();
     oldCamFollow = smoothFollow.target;
     smoothFollow.target = cam_follow;
-    cUSTOMIK.SitInCar(OnEndSit);
+    customIK.SitInCar(OnEndSit);
   }
 
   void OnEndSit()
@@ -177,20 +177,20 @@ public class SitInsideCar : MonoBehaviour
 
   void ExitFromCar()
   {
-    CUSTOMIK cUSTOMIK = Player.GetComponent<CUSTOMIK>();
-    if (cUSTOMIK == null)
+    CUSTOMIK customIK = Player.GetComponent<CUSTOMIK>();
+    if (customIK == null)
     {
-      cUSTOMIK = Player.AddComponent<CUSTOMIK>();
+      customIK = Player.AddComponent<CUSTOMIK>();
     }
-    cUSTOMIK.P1 = carInPos;
-    cUSTOMIK.P2 = carOutPos;
-    cUSTOMIK.targetScale = 1;
-    cUSTOMIK.sitInCar = false;
-    cUSTOMIK.onComplete = null;
-    cUSTOMIK.useDirection = false;
-    cUSTOMIK.LookDirection = carInPos;
-    cUSTOMIK.enabled = true;
-    cUSTOMIK.SitInCar(OnEndExit);
+    customIK.P1 = carInPos;
+    customIK.P2 = carOutPos;
+    customIK.targetScale = 1;
+    customIK.sitInCar = false;
+    customIK.onComplete = null;
+    customIK.useDirection = false;
+    customIK.LookDirection = carInPos;
+    customIK.enabled = true;
+    customIK.SitInCar(OnEndExit);
     GetComponentInParent<TSSimpleCar>().enabled = false;
     GetComponentInParent<AudioSource>().enabled = false;
   }

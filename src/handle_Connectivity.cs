@@ -84,23 +84,23 @@ public class handle_Connectivity : MonoBehaviour
     {
         if (!house1)
         {
-            // checkT is true only if every wire is connected. An empty array leaves it false, so
+            // allConnected is true only if every wire is connected. An empty array leaves it false, so
             // that house never lights.
-            bool checkT = false;
+            bool allConnected = false;
             foreach (GameObject graph in house1_wires)
             {
                 if (graph.GetComponent<PipeObject>().isConnected)
                 {
-                    checkT = true;
+                    allConnected = true;
                 }
                 else
                 {
-                    checkT = false;
+                    allConnected = false;
                     break;
                 }
             }
 
-            if (checkT)
+            if (allConnected)
             {
                 house1 = true;
                 foreach (GameObject graph in house1_wires)
@@ -127,21 +127,21 @@ public class handle_Connectivity : MonoBehaviour
 
         if (!house2)
         {
-            bool checkT = false;
+            bool allConnected = false;
             foreach (GameObject graph in house2_wires)
             {
                 if (graph.GetComponent<PipeObject>().isConnected)
                 {
-                    checkT = true;
+                    allConnected = true;
                 }
                 else
                 {
-                    checkT = false;
+                    allConnected = false;
                     break;
                 }
             }
 
-            if (checkT)
+            if (allConnected)
             {
                 house2 = true;
                 foreach (GameObject graph in house2_wires)
@@ -161,21 +161,21 @@ public class handle_Connectivity : MonoBehaviour
         }
         if (!house3)
         {
-            bool checkT = false;
+            bool allConnected = false;
             foreach (GameObject graph in house3_wires)
             {
                 if (graph.GetComponent<PipeObject>().isConnected)
                 {
-                    checkT = true;
+                    allConnected = true;
                 }
                 else
                 {
-                    checkT = false;
+                    allConnected = false;
                     break;
                 }
             }
 
-            if (checkT)
+            if (allConnected)
             {
                 house3 = true;
                 foreach (GameObject graph in house3_wires)
@@ -196,21 +196,21 @@ public class handle_Connectivity : MonoBehaviour
         }
         if (!house4)
         {
-            bool checkT = false;
+            bool allConnected = false;
             foreach (GameObject graph in house4_wires)
             {
                 if (graph.GetComponent<PipeObject>().isConnected)
                 {
-                    checkT = true;
+                    allConnected = true;
                 }
                 else
                 {
-                    checkT = false;
+                    allConnected = false;
                     break;
                 }
             }
 
-            if (checkT)
+            if (allConnected)
             {
                 house4 = true;
                 foreach (GameObject graph in house4_wires)
