@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
-using static T3;
+using static PlaneObjects;
 
 public class CakeTests
 {

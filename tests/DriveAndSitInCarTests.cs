@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
-using static T3;
+using static PlaneObjects;
 
 public class DriveAndSitInCarTests
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static UnityEngine.EngineHost;
 
-// Job 42: effects.
+// Effects.
 public class EffectsTests
 {
     [Fact]
@@ -29,7 +29,7 @@ public class EffectsTests
         }).ToList();
         Assert.True(greens.Min() >= 0.7f && greens.Max() <= 1 && candle.color.b == 0.35f);
         Assert.Equal(cycle.cookies[0], lamp.cookie);
-        T4.Near(new Vector2(0.78f, 1), water.material.mainTextureOffset);
+        TestHelpers.Near(new Vector2(0.78f, 1), water.material.mainTextureOffset);
         Assert.Equal(90, GameObject.Find("Fan").transform.localEulerAngles.y, 1);
         Frame();
         Assert.True(fountain.isPlaying);

@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
-using static T1;
+using static SceneHelpers;
 
-// Jobs 14 (gym), 15 (electricity board), 16 (parking puzzle).
+// The gym, the electricity board and the parking puzzle.
 public class GymBoardParkingTests
 {
     [Fact]

@@ -1,9 +1,9 @@
 using System;
 using UnityEngine;
 using Xunit;
-using static T1;
+using static SceneHelpers;
 
-// Jobs 1 (antenna), 2 (seeds), 5 (boil water) and 10 (vacuum the junk).
+// The antenna, the seeds, boiling water and vacuuming the junk.
 public class HomeJobsTests
 {
     // The antenna leans 60 degrees; at yaw 0 its up points straight against the target's forward.

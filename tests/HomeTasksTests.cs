@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
-using static T3;
+using static PlaneObjects;
 
-// Jobs 11 (place the gifts), 12 (hide mom's book), 13 (neighbour's boxes).
+// Placing the gifts, hiding mom's book and the neighbour's boxes.
 public class HomeTasksTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static UnityEngine.EngineHost;
 
-// Jobs 39 (main-menu stars), 40 (HUD References, starting fade), 41 (HUD buttons).
+// Main-menu stars, the HUD References and starting fade, and the HUD buttons.
 public class HudTests
 {
     [Fact]

@@ -1,9 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static T1;
+using static SceneHelpers;
 
-// Jobs 6 (jogging) and 8 (spreading fire).
+// Jogging and the spreading fire.
 public class JoggingFireTests
 {
     [Fact]

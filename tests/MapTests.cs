@@ -4,16 +4,16 @@ using UnityEngine.UI;
 using Xunit;
 using static UnityEngine.EngineHost;
 
-// Jobs 36 (target marker), 37 (pause and its map), 38 (minimap parts). The scene's camera at the origin looks along +z.
+// The target marker, the pause map and the minimap parts. The scene's camera at the origin looks along +z.
 public class MapTests
 {
     [Fact]
     public void MarkerStandsBesideItsTargetFollowsOnlyVisibleAxesAndIgnoresOtherCanvases()
     {
         using var s = new Scene();
-        var canvas = T4.Ui<Canvas>("Canvas");
+        var canvas = TestHelpers.Ui<Canvas>("Canvas");
         ((RectTransform)canvas.transform).sizeDelta = new Vector2(800, 600);
-        var m = T4.Ui<TargetController>("Marker", canvas);
+        var m = TestHelpers.Ui<TargetController>("Marker", canvas);
         var marker = (RectTransform)m.transform;
         var t = Scene.Add<Transform>("Tv", new Vector3(0, 0, 10));
         m.distance = 0.1f;
@@ -21,7 +21,7 @@ public class MapTests
         {
             m.SetDialog(t.gameObject, side);
             Frame();
-            T4.Near(at, marker.anchoredPosition);
+            TestHelpers.Near(at, marker.anchoredPosition);
         }
         m.distance = 0;
         // At depth 10 (60 degree view, 1280x720 screen) x maps to 400 x / (10 tan 30 * 16 / 9) and y to 300 y / (10 tan 30).
@@ -30,13 +30,13 @@ public class MapTests
         {
             t.position = p;
             Frame();
-            T4.Near(at, marker.anchoredPosition);
+            TestHelpers.Near(at, marker.anchoredPosition);
         }
         t.position = new Vector3(0, 0, 10);
         canvas.renderMode = RenderMode.WorldSpace;
         Vector3 kept = marker.anchoredPosition;
         Frame();
-        T4.Near(kept, marker.anchoredPosition);
+        TestHelpers.Near(kept, marker.anchoredPosition);
     }
 
     // The map: a 1000-unit texture over a 500-unit world (half-extent 250) offset by (10, 0, 10).
@@ -47,14 +47,14 @@ public class MapTests
         var menu = new GameObject("Menus").AddComponent<MenuManager>();
         menu.PauseMenu = Scene.Ui("PauseMenu");
         menu.PauseMenu.SetActive(false);
-        var map = T4.Ui<PauseMapCanvas>("Map", menu.PauseMenu.transform);
-        var player = T4.Ui<Image>("PlayerMarker", map);
-        var markers = (RectTransform)T4.Ui<Image>("Markers", map).transform;
-        var prefab = T4.Ui<Image>("Marker", Scene.Add<Transform>("Prefabs")).gameObject;
+        var map = TestHelpers.Ui<PauseMapCanvas>("Map", menu.PauseMenu.transform);
+        var player = TestHelpers.Ui<Image>("PlayerMarker", map);
+        var markers = (RectTransform)TestHelpers.Ui<Image>("Markers", map).transform;
+        var prefab = TestHelpers.Ui<Image>("Marker", Scene.Add<Transform>("Prefabs")).gameObject;
         prefab.transform.parent.gameObject.SetActive(false);
         foreach (var (field, value) in new (string, object)[] { ("Area", new Vector2(250, 250)), ("MapTextureSize", new Vector2(1000, 1000)),
             ("Offset", new Vector3(10, 0, 10)), ("PlayermMarker", player), ("MarkersParent", markers), ("MarkerPrefab", prefab) })
-            T4.Set(map, field, value);
+            TestHelpers.Set(map, field, value);
         var places = new[] { "Shop", "Box", "Bin" }.Select(n => Scene.Add<PauseMapMarker>(n, new Vector3(110, 0, 60))).ToArray();
         var sprites = places.Select(p => p.markerSprite = new Sprite()).ToArray();
         RectTransform Of(int i) => markers.Cast<RectTransform>().Single(t => t.GetComponent<Image>().sprite == sprites[i]);
@@ -63,10 +63,10 @@ public class MapTests
         Frame();
         menu.OnButtonPress("Pause");
         Frame();
-        T4.Near(new Vector2(100, -100), player.rectTransform.anchoredPosition);
+        TestHelpers.Near(new Vector2(100, -100), player.rectTransform.anchoredPosition);
         Assert.Equal(270, player.rectTransform.localEulerAngles.z, 1);
-        T4.Near(new Vector2(-100, 100), markers.anchoredPosition);
-        T4.Near(new Vector2(200, 100), Of(0).anchoredPosition);
+        TestHelpers.Near(new Vector2(-100, 100), markers.anchoredPosition);
+        TestHelpers.Near(new Vector2(200, 100), Of(0).anchoredPosition);
         menu.OnButtonPress("Resume");
 
         places[0].transform.position = new Vector3(-40, 0, 110);
@@ -77,27 +77,27 @@ public class MapTests
         menu.OnButtonPress("Pause");
         Frame();
         Assert.Equal(3, markers.childCount);
-        T4.Near(new Vector2(-100, 200), Of(0).anchoredPosition);
+        TestHelpers.Near(new Vector2(-100, 200), Of(0).anchoredPosition);
         Assert.False(Of(1).gameObject.activeSelf || Of(2).gameObject.activeSelf);
-        T4.Near(new Vector2(600, -2020), player.rectTransform.anchoredPosition);
-        T4.Near(new Vector2(-362.5f, 512.5f), markers.anchoredPosition);
+        TestHelpers.Near(new Vector2(600, -2020), player.rectTransform.anchoredPosition);
+        TestHelpers.Near(new Vector2(-362.5f, 512.5f), markers.anchoredPosition);
     }
 
     [Fact]
     public void MiniMapArrowTurnsAgainstThePlayersHeadingOverItsGroupAndTheRadiusIsTheSmallerHalfSide()
     {
         using var s = new Scene();
-        var map = T4.Ui<MapCanvasController>("MiniMap");
-        var group = T4.Ui<MarkerGroup>("Markers", map);
+        var map = TestHelpers.Ui<MapCanvasController>("MiniMap");
+        var group = TestHelpers.Ui<MarkerGroup>("Markers", map);
         group.MarkerGroupRect.localEulerAngles = new Vector3(0, 0, 30);
-        var arrow = map.mapArrow = T4.Ui<Image>("Arrow", group).gameObject.AddComponent<MapArrow>();
+        var arrow = map.mapArrow = TestHelpers.Ui<Image>("Arrow", group).gameObject.AddComponent<MapArrow>();
         Run(1);
         Assert.Equal(30, arrow.transform.eulerAngles.z, 1);
         MapCanvasController.Instance.Initialize(s.Player.transform);
         s.Player.transform.eulerAngles = new Vector3(0, 90, 0);
         Frame();
         Assert.Equal(270, arrow.ArrowRect.eulerAngles.z, 1);
-        var inner = T4.Ui<InnerMap>("Inner");
+        var inner = TestHelpers.Ui<InnerMap>("Inner");
         inner.InnerMapRect.sizeDelta = new Vector2(200, 100);
         Assert.Equal(50, inner.getMapRadius());
     }

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 17 (fix the pipe) and 18 (shovel snow, with Cleaner's rules).
+// Fixing the pipe and shovelling snow, with Cleaner's rules.
 public class PipeAndSnowTests
 {
     static FixPipe Pipe()

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static UnityEngine.EngineHost;
 
-// Job 33: town population.
+// The town population.
 public class PopulationTests
 {
     // Two spawn points and one NPC prefab a frequency; returns each prefab's spawned NPCs.
@@ -18,7 +18,7 @@ public class PopulationTests
             var npc = Scene.Child(holder, "Npc" + i);
             npc.AddComponent<Animator>();
             npc.AddComponent<NavMeshAgent>();
-            T4.Set(npc.AddComponent<NPCPopulation>(), "moveRadious", 10f);
+            TestHelpers.Set(npc.AddComponent<NPCPopulation>(), "moveRadious", 10f);
             npc.GetComponent<NPCPopulation>().xLimmits = new Vector2(-5, 5);
             npc.GetComponent<NPCPopulation>().yLimmits = new Vector2(2, 6);
             Scene.Child(npc, "Flag");

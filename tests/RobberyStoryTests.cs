@@ -1,9 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static T1;
+using static SceneHelpers;
 
-// Jobs 3 (robbery story), 4 (police report), 7 (purse snatcher) and 9 (thief caught).
+// The robbery story, the police report, the purse snatcher and the thief caught.
 public class RobberyStoryTests
 {
     [Fact]
@@ -117,9 +117,9 @@ public class RobberyStoryTests
         using Scene s = new Scene();
         ETCButton walk = s.Refs.walkButton.AddComponent<ETCButton>();
         Level10_TheifCaught tc = Level<Level10_TheifCaught>(out GameObject marker);
-        tc.DadSpeech = (tc.DadText = T4.Ui<Text>("Dad")).gameObject;
-        tc.PolicemanSpeech = (tc.PolicemanText = T4.Ui<Text>("Policeman")).gameObject;
-        tc.FinalSpeech = (tc.FinalText = T4.Ui<Text>("Final")).gameObject;
+        tc.DadSpeech = (tc.DadText = TestHelpers.Ui<Text>("Dad")).gameObject;
+        tc.PolicemanSpeech = (tc.PolicemanText = TestHelpers.Ui<Text>("Policeman")).gameObject;
+        tc.FinalSpeech = (tc.FinalText = TestHelpers.Ui<Text>("Final")).gameObject;
         tc.camerasToDisable = new GameObject("PhoneCams");
         tc.glow = Off("Glow");
         tc.initPos = At("Init", 2);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-// Job 19: the snowball fight.
+// The snowball fight.
 public class SnowballFightTests
 {
     static GameObject Ball(GameObject hand)

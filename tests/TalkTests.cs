@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static UnityEngine.EngineHost;
 
-// Job 35: talking to NPCs.
+// Talking to NPCs.
 public class TalkTests
 {
     // The chat manager with its bubble prefab (a world-space canvas holding the panel), the dialog data and an NPC.
@@ -13,7 +13,7 @@ public class TalkTests
         GameObject holder = new GameObject("Prefabs"), bubble = Scene.Child(holder, "Bubble");
         holder.SetActive(false);
         bubble.AddComponent<Canvas>().renderMode = RenderMode.WorldSpace;
-        var panel = T4.Ui<ChatPanel>("Panel", bubble.transform);
+        var panel = TestHelpers.Ui<ChatPanel>("Panel", bubble.transform);
         (panel._text, panel.distance) = (panel.gameObject.AddComponent<Text>(), 2);
         new GameObject("Chat").AddComponent<ChatManager>().Dialog = bubble;
         new GameObject("Npc0", typeof(Animator), typeof(LookBehaviour), typeof(AnimalBehaviour)) { tag = "NPC" }.transform.position = new Vector3(2, 0, 0);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 20: tennis with mom.
+// Tennis with mom.
 public class TennisTests
 {
     static TennisPlayController Racket(string name, float z)
@@ -19,10 +19,10 @@ public class TennisTests
         s.Refs.GamePlayUI.AddComponent<Canvas>();
         var m = Scene.Add<TennisGameManager>("TennisManager");
         m.PlayerPosition = Scene.Add<Transform>("CourtSpot", new Vector3(81, 0, -63));
-        m.countText = T4.Ui<Text>("Count");
-        m.PlayerScore_Text = T4.Ui<Text>("PlayerScore");
-        m.NPCScore_Text = T4.Ui<Text>("NPCScore");
-        m.WinnerNext = T4.Ui<Text>("Winner");
+        m.countText = TestHelpers.Ui<Text>("Count");
+        m.PlayerScore_Text = TestHelpers.Ui<Text>("PlayerScore");
+        m.NPCScore_Text = TestHelpers.Ui<Text>("NPCScore");
+        m.WinnerNext = TestHelpers.Ui<Text>("Winner");
         m.ReStartPanel = Scene.Ui("RestartPanel");
         m.StartPanel = Scene.Ui("StartPanel");
         m.PlayUI = Scene.Ui("PlayUI");

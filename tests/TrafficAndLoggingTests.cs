@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static UnityEngine.EngineHost;
 
-// Jobs 43 (traffic spawner) and 44 (logging switch, design events).
+// The traffic spawner, the logging switch and design events.
 public class TrafficAndLoggingTests
 {
     [Fact]

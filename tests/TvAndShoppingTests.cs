@@ -1,6 +1,6 @@
 using UnityEngine;
 using Xunit;
-using static T3;
+using static PlaneObjects;
 
 public class TvAndShoppingTests
 {

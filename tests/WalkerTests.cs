@@ -1,9 +1,9 @@
 using UnityEngine;
 using Xunit;
 using static UnityEngine.EngineHost;
-using static T3;
+using static PlaneObjects;
 
-// Job 34: NPCs that walk up, fetch, follow or drive.
+// NPCs that walk up, fetch, follow or drive.
 public class WalkerTests
 {
     [Fact]

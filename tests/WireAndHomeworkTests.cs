@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
-using static T3;
+using static PlaneObjects;
 
 public class WireAndHomeworkTests
 {

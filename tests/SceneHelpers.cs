@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Helpers of the tests of jobs 1-10.
-static class T1
+// Scene objects, the level under test and what the player, camera and dialog show.
+static class SceneHelpers
 {
     public static Transform At(string name, float x = 0, float y = 0, float z = 0)
     {

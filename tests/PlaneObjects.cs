@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Helpers of the tests of jobs 21-32: scene objects placed on the x/z plane.
-static class T3
+// Scene objects placed on the x/z plane.
+static class PlaneObjects
 {
     // An object with a box collider and inactive children.
     public static GameObject Obj(string name, float x = 0, float z = 0, bool active = true, params string[] children)
