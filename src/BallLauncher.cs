@@ -87,13 +87,13 @@ public class BallLauncher : MonoBehaviour
                     {
                         sendTemp.x = Random.Range(-1, 2) * 2 + 81;
                     }
-                }else if(tennisGameManager.NPC_Controller.targetX == 79)
+                }else if(tennisGameManager.NPC_Controller.targetX == XRange.x)
                 {
-                    sendTemp.x = 83;
+                    sendTemp.x = XRange.y;
                 }
                 else
                 {
-                    sendTemp.x = 79;
+                    sendTemp.x = XRange.x;
                 }
                 h = heightRange.x;
             }
